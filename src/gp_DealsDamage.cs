@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+
+using GarageGames.Torque.XNA;
+using GarageGames.Torque.Util;
+using GarageGames.Torque.MathUtil;
+using GarageGames.Torque.Core;
+using GarageGames.Torque.T2D;
+using GarageGames.Torque.T3D;
+using GarageGames.Torque.Sim;
+using GarageGames.Torque.SceneGraph;
+using GarageGames.Torque.Platform;
+using GarageGames.Torque.Serialization;
+
+using GarageGames.Torque.GameUtil;
+using GarageGames.Torque.Materials;
+
+using GarageGames.Torque.GUI;
+
+using Microsoft.Xna.Framework;
+
+namespace StarterGame2D
+{
+    /// <summary>
+    /// Collision component like gp_DealsDamagePlayerCorona, but it routes collisions to
+    /// miscDelegates.DoDamage and carries HitPoints (default 1).
+    /// </summary>
+    [TorqueXmlSchemaType()]
+    [TorqueXmlSchemaDependency(Type = typeof(T2DCollisionComponent))]
+    public class gp_DealsDamage : TorqueComponent
+    {
+        #region Fields and props
+
+        T2DSceneObject _sceneObject;
+
+        public T2DSceneObject SceneObject
+        {
+            get
+            {
+                return Owner as T2DSceneObject;
+            }
+        }
+
+        int _hitPoints;
+        [TorqueXmlSchemaType(DefaultValue = "1")]
+        public int HitPoints
+        {
+            get
+            {
+                return _hitPoints;
+            }
+            set
+            {
+                _hitPoints = value;
+            }
+        }
+
+        T2DSceneObject _collisionEffect;
+        public T2DSceneObject CollisionEffect
+        {
+            get
+            {
+                return _collisionEffect;
+            }
+            set
+            {
+                _collisionEffect = value;
+            }
+        }
+
+        bool _deleteOnHit = true;
+        [TorqueXmlSchemaType(DefaultValue= "true")]
+        public bool DeleteOnHit
+        {
+            get
+            {
+                return _deleteOnHit;
+            }
+            set
+            {
+                _deleteOnHit = value;
+            }
+        }
+
+        #endregion
+
+        public override void CopyTo(TorqueComponent obj)
+        {
+            base.CopyTo(obj);
+            // The target is expected to be the same type. CollisionEffect copies the reference.
+            gp_DealsDamage tdc = obj as gp_DealsDamage;
+
+            tdc.HitPoints = HitPoints;
+            tdc.CollisionEffect = CollisionEffect;
+            tdc.DeleteOnHit = DeleteOnHit;
+        }
+
+        protected override bool _OnRegister(TorqueObject owner)
+        {
+            if (!base._OnRegister(owner) || !(owner is T2DSceneObject))
+                return false;
+
+            _sceneObject = (T2DSceneObject)owner;
+
+            // KillCollision applies only when DeleteOnHit is set. Otherwise the existing collision
+            // response stays.
+            if (_deleteOnHit)
+            {
+                _sceneObject.Collision.ResolveCollision = T2DPhysicsComponent.KillCollision;
+            }
+            // This assignment replaces any OnCollision handler already on the owner.
+            _sceneObject.Collision.OnCollision = miscDelegates.DoDamage;
+          
+            return true;
+        }
+
+        protected override void _OnUnregister()
+        {
+            base._OnUnregister();
+        }
+
+        protected override void _RegisterInterfaces(TorqueObject owner)
+        {
+            base._RegisterInterfaces(owner);
+        }
+    }
+}
