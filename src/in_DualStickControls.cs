@@ -393,7 +393,7 @@ namespace StarterGame2D
                 if (LevelID.TimeLineTime >= 240 && LevelID.TimeLineTime >= 240.1)
                     GuiPlay.TwoFourtyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 245 && LevelID.TimeLineTime >= 245.1)
-                    GuiPlay.TwoThrityFiveSeconds(null, null);
+                    GuiPlay.TwoFiftySeconds(null, null);
                 if (LevelID.TimeLineTime >= 250 && LevelID.TimeLineTime >= 250.1)
                     GuiPlay.TwoFiftyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 255 && LevelID.TimeLineTime >= 255.1)
@@ -403,7 +403,7 @@ namespace StarterGame2D
                 if (LevelID.TimeLineTime >= 265 && LevelID.TimeLineTime >= 265.1)
                     GuiPlay.TwoSevetySeconds(null, null);
                 if (LevelID.TimeLineTime >= 270 && LevelID.TimeLineTime >= 270.1)
-                    GuiPlay.TwoSixtyFiveSeconds(null, null);
+                    GuiPlay.TwoSevetyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 275 && LevelID.TimeLineTime >= 275.1)
                     GuiPlay.TwoEightySeconds(null, null);
                 if (LevelID.TimeLineTime >= 280 && LevelID.TimeLineTime >= 280.1)
@@ -450,9 +450,7 @@ namespace StarterGame2D
                     GuiPlayLevel2.SeventySeconds(null, null);
                 if (LevelID.TimeLineTime >= 75 && LevelID.TimeLineTime >= 75.1)
                     GuiPlayLevel2.SeventyFiveSeconds(null, null);
-                // This one test reads TimeLineTimeCordon. Both comparisons must hold, so the event
-                // needs both clocks past their marks.
-                if (LevelID.TimeLineTimeCordon >= 80 && LevelID.TimeLineTime >= 80.1)
+                if (LevelID.TimeLineTime >= 80 && LevelID.TimeLineTime >= 80.1)
                     GuiPlayLevel2.EightySeconds(null, null);
                 if (LevelID.TimeLineTime >= 85 && LevelID.TimeLineTime >= 85.1)
                     GuiPlayLevel2.EightyFiveSeconds(null, null);
@@ -488,16 +486,14 @@ namespace StarterGame2D
                     GuiPlayLevel2.OneSixtySeconds(null, null);
                 if (LevelID.TimeLineTime >= 165 && LevelID.TimeLineTime >= 165.1)
                     GuiPlayLevel2.OneSixtyFiveSeconds(null, null);
-                // This test also mixes TimeLineTimeCordon with TimeLineTime. Both must be past
-                // their marks.
-                if (LevelID.TimeLineTimeCordon >= 170 && LevelID.TimeLineTime >= 170.1)
+                if (LevelID.TimeLineTime >= 170 && LevelID.TimeLineTime >= 170.1)
                     GuiPlayLevel2.OneSevetySeconds(null, null);
                 if (LevelID.TimeLineTime >= 175 && LevelID.TimeLineTime >= 175.1)
                     GuiPlayLevel2.OneSevetyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 180 && LevelID.TimeLineTime >= 180.1)
                     GuiPlayLevel2.OneEightySeconds(null, null);
                 if (LevelID.TimeLineTime >= 185 && LevelID.TimeLineTime >= 185.1)
-                    GuiPlayLevel2.OneSevetyFiveSeconds(null, null);
+                    GuiPlayLevel2.OneEightyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 190 && LevelID.TimeLineTime >= 190.1)
                     GuiPlayLevel2.OneNinetySeconds(null, null);
                 if (LevelID.TimeLineTime >= 195 && LevelID.TimeLineTime >= 195.1)
@@ -579,7 +575,7 @@ namespace StarterGame2D
                 if (LevelID.TimeLineTime >= 125 && LevelID.TimeLineTime >= 125.1)
                     GuiPlayLevel3.OneThritySeconds(null, null);
                 if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1)
-                    GuiPlayLevel3.OneTwentyFiveSeconds(null, null);
+                    GuiPlayLevel3.OneThrityFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 135 && LevelID.TimeLineTime >= 135.1)
                     GuiPlayLevel3.OneFourtySeconds(null, null);
                 if (LevelID.TimeLineTime >= 140 && LevelID.TimeLineTime >= 140.1)
@@ -646,9 +642,7 @@ namespace StarterGame2D
                     GuiPlayLevel4.OneFifteenSeconds(null, null);
                 if (LevelID.TimeLineTime >= 120 && LevelID.TimeLineTime >= 120.1)
                     GuiPlayLevel4.OneTwentySeconds(null, null);
-                // This test needs TimeLineTimeCorona to be at least 125 as well as TimeLineTime to
-                // be past 125.1.
-                if (LevelID.TimeLineTimeCorona >= 125 && LevelID.TimeLineTime >= 125.1)
+                if (LevelID.TimeLineTime >= 125 && LevelID.TimeLineTime >= 125.1)
                     GuiPlayLevel4.OneTwentyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1)
                     GuiPlayLevel4.OneThritySeconds(null, null);

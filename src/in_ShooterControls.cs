@@ -237,12 +237,12 @@ namespace StarterGame2D
                     if (LevelID.TimeLineTime >= 230 && LevelID.TimeLineTime >= 230.1) GuiPlay.TwoThrityFiveSeconds(null, null);
                     if (LevelID.TimeLineTime >= 235 && LevelID.TimeLineTime >= 235.1) GuiPlay.TwoFourtySeconds(null, null);
                     if (LevelID.TimeLineTime >= 240 && LevelID.TimeLineTime >= 240.1) GuiPlay.TwoFourtyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 245 && LevelID.TimeLineTime >= 245.1) GuiPlay.TwoThrityFiveSeconds(null, null);
+                    if (LevelID.TimeLineTime >= 245 && LevelID.TimeLineTime >= 245.1) GuiPlay.TwoFiftySeconds(null, null);
                     if (LevelID.TimeLineTime >= 250 && LevelID.TimeLineTime >= 250.1) GuiPlay.TwoFiftyFiveSeconds(null, null);
                     if (LevelID.TimeLineTime >= 255 && LevelID.TimeLineTime >= 255.1) GuiPlay.TwoSixtySeconds(null, null);
                     if (LevelID.TimeLineTime >= 260 && LevelID.TimeLineTime >= 260.1) GuiPlay.TwoSixtyFiveSeconds(null, null);
                     if (LevelID.TimeLineTime >= 265 && LevelID.TimeLineTime >= 265.1) GuiPlay.TwoSevetySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 270 && LevelID.TimeLineTime >= 270.1) GuiPlay.TwoSixtyFiveSeconds(null, null);
+                    if (LevelID.TimeLineTime >= 270 && LevelID.TimeLineTime >= 270.1) GuiPlay.TwoSevetyFiveSeconds(null, null);
                     if (LevelID.TimeLineTime >= 275 && LevelID.TimeLineTime >= 275.1) GuiPlay.TwoEightySeconds(null, null);
                     if (LevelID.TimeLineTime >= 280 && LevelID.TimeLineTime >= 280.1) GuiPlay.TwoEightyFiveSeconds(null, null);
                     if (LevelID.TimeLineTime >= 285 && LevelID.TimeLineTime >= 285.1) GuiPlay.TwoNinetySeconds(null, null);
@@ -269,9 +269,7 @@ namespace StarterGame2D
                 if (LevelID.TimeLineTime >= 65 && LevelID.TimeLineTime >= 65.1) GuiPlayLevel2.SixtyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 70 && LevelID.TimeLineTime >= 70.1) GuiPlayLevel2.SeventySeconds(null, null);
                 if (LevelID.TimeLineTime >= 75 && LevelID.TimeLineTime >= 75.1) GuiPlayLevel2.SeventyFiveSeconds(null, null);
-                // This check reads TimeLineTimeCordon rather than TimeLineTime, so this event
-                // depends on that separate counter as well.
-                if (LevelID.TimeLineTimeCordon >= 80 && LevelID.TimeLineTime >= 80.1) GuiPlayLevel2.EightySeconds(null, null);
+                if (LevelID.TimeLineTime >= 80 && LevelID.TimeLineTime >= 80.1) GuiPlayLevel2.EightySeconds(null, null);
                 if (LevelID.TimeLineTime >= 85 && LevelID.TimeLineTime >= 85.1) GuiPlayLevel2.EightyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 90 && LevelID.TimeLineTime >= 90.1) GuiPlayLevel2.NinetySeconds(null, null);
                 if (LevelID.TimeLineTime >= 95 && LevelID.TimeLineTime >= 95.1) GuiPlayLevel2.NinetyFiveSeconds(null, null);
@@ -289,17 +287,17 @@ namespace StarterGame2D
                 if (LevelID.TimeLineTime >= 155 && LevelID.TimeLineTime >= 155.1) GuiPlayLevel2.OneFiftyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 160 && LevelID.TimeLineTime >= 160.1) GuiPlayLevel2.OneSixtySeconds(null, null);
                 if (LevelID.TimeLineTime >= 165 && LevelID.TimeLineTime >= 165.1) GuiPlayLevel2.OneSixtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTimeCordon >= 170 && LevelID.TimeLineTime >= 170.1) GuiPlayLevel2.OneSevetySeconds(null, null);
+                if (LevelID.TimeLineTime >= 170 && LevelID.TimeLineTime >= 170.1) GuiPlayLevel2.OneSevetySeconds(null, null);
                 if (LevelID.TimeLineTime >= 175 && LevelID.TimeLineTime >= 175.1) GuiPlayLevel2.OneSevetyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 180 && LevelID.TimeLineTime >= 180.1) GuiPlayLevel2.OneEightySeconds(null, null);
-                if (LevelID.TimeLineTime >= 185 && LevelID.TimeLineTime >= 185.1) GuiPlayLevel2.OneSevetyFiveSeconds(null, null);
+                if (LevelID.TimeLineTime >= 185 && LevelID.TimeLineTime >= 185.1) GuiPlayLevel2.OneEightyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 190 && LevelID.TimeLineTime >= 190.1) GuiPlayLevel2.OneNinetySeconds(null, null);
                 if (LevelID.TimeLineTime >= 195 && LevelID.TimeLineTime >= 195.1) GuiPlayLevel2.OneNinetyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 200 && LevelID.TimeLineTime >= 200.1) GuiPlayLevel2.TwoHundredSeconds(null, null);
                 if (LevelID.TimeLineTime >= 205 && LevelID.TimeLineTime >= 205.1) GuiPlayLevel2.TwoHundredFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 210 && LevelID.TimeLineTime >= 210.1) GuiPlayLevel2.TwoTenSeconds(null, null);
                 if (LevelID.TimeLineTime >= 215 && LevelID.TimeLineTime >= 215.1) GuiPlayLevel2.TwoFifteenSeconds(null, null);
-                if (LevelID.TimeLineTimeCordon >= 220 && LevelID.TimeLineTime >= 220.1) GuiPlayLevel2.TwoTwentySeconds(null, null);
+                if (LevelID.TimeLineTime >= 220 && LevelID.TimeLineTime >= 220.1) GuiPlayLevel2.TwoTwentySeconds(null, null);
                 if (LevelID.TimeLineTime >= 225 && LevelID.TimeLineTime >= 225.1) GuiPlayLevel2.TwoTwentyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 230 && LevelID.TimeLineTime >= 230.1) GuiPlayLevel2.TwoThritySeconds(null, null);
                 if (LevelID.TimeLineTime >= 235 && LevelID.TimeLineTime >= 235.1) GuiPlayLevel2.TwoThrityFiveSeconds(null, null);
@@ -334,7 +332,7 @@ namespace StarterGame2D
                 if (LevelID.TimeLineTime >= 115 && LevelID.TimeLineTime >= 115.1) GuiPlayLevel3.OneTwentySeconds(null, null);
                 if (LevelID.TimeLineTime >= 120 && LevelID.TimeLineTime >= 120.1) GuiPlayLevel3.OneTwentyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 125 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel3.OneThritySeconds(null, null);
-                if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel3.OneTwentyFiveSeconds(null, null);
+                if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel3.OneThrityFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 135 && LevelID.TimeLineTime >= 135.1) GuiPlayLevel3.OneFourtySeconds(null, null);
                 if (LevelID.TimeLineTime >= 140 && LevelID.TimeLineTime >= 140.1) GuiPlayLevel3.OneFourtyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 145 && LevelID.TimeLineTime >= 145.1) GuiPlayLevel3.OneFiftySeconds(null, null);
@@ -368,9 +366,7 @@ namespace StarterGame2D
                 if (LevelID.TimeLineTime >= 110 && LevelID.TimeLineTime >= 110.1) GuiPlayLevel4.OneTenSeconds(null, null);
                 if (LevelID.TimeLineTime >= 115 && LevelID.TimeLineTime >= 115.1) GuiPlayLevel4.OneFifteenSeconds(null, null);
                 if (LevelID.TimeLineTime >= 120 && LevelID.TimeLineTime >= 120.1) GuiPlayLevel4.OneTwentySeconds(null, null);
-                // This check reads TimeLineTimeCorona rather than TimeLineTime, so this event
-                // depends on that separate counter.
-                if (LevelID.TimeLineTimeCorona >= 125 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel4.OneTwentyFiveSeconds(null, null);
+                if (LevelID.TimeLineTime >= 125 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel4.OneTwentyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel4.OneThritySeconds(null, null);
                 if (LevelID.TimeLineTime >= 135 && LevelID.TimeLineTime >= 135.1) GuiPlayLevel4.OneTwentyFiveSeconds(null, null);
                 if (LevelID.TimeLineTime >= 140 && LevelID.TimeLineTime >= 140.1) GuiPlayLevel4.OneFourtySeconds(null, null);

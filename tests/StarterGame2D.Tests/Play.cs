@@ -23,6 +23,7 @@ namespace StarterGame2D.Tests
             foreach (FieldInfo field in typeof(LevelID).GetFields(BindingFlags.Public | BindingFlags.Static))
                 field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
             typeof(gp_PlayerComponent).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            TestScene.Renew();
             Output = new StringWriter();
             Console.SetOut(Output);
 
