@@ -317,10 +317,10 @@ namespace StarterGame2D
             // Setup main camera
             _mainCamera = TorqueObjectDatabase.Instance.FindObject<T2DSceneCamera>("Camera");
 
+            _player = Game.Instance.Player1ControllerIndex;
+
             // Assign this player to control the object.
             PlayerManager.Instance.GetPlayer(_player).ControlObject = this.SceneObject;
-
-            _player = Game.Instance.Player1ControllerIndex;
 
             // Setup the player placeholder
             InputMap playerInput = new InputMap();

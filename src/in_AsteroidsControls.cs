@@ -204,10 +204,8 @@ namespace StarterGame2D
 FindObject<T2DSceneCamera>("Camera");
 
 
-            // Uses _player before it is assigned on the next line, so the control object goes to
-            // player index 0 (the int default).
-            PlayerManager.Instance.GetPlayer(_player).ControlObject = SceneObject;
             _player = Game.Instance.Player1ControllerIndex;            // Create an input map for this component instance and bind it to the torque player instance
+            PlayerManager.Instance.GetPlayer(_player).ControlObject = SceneObject;
             InputMap imap = new InputMap();
 // Device lookups return a negative value when the device is absent, so each binding block is
 // skipped then.

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using GarageGames.Torque.T2D;
@@ -138,10 +139,14 @@ namespace StarterGame2D.Tests
             Assert.Equal(1, TorqueEngineComponent.Instance.GameTimeScale);
         }
 
-        [Fact]
-        public void J7_CordonGyreAndCoronaTimelinesCallTheirHandlersOnTime()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void J7_CordonGyreAndCoronaTimelinesCallTheirHandlersOnTime(bool shooterControls)
         {
-            TestScene.Hold(TestScene.Cordon, CordonOverlays, CordonSpawners, () => TestScene.Ship());
+            // The same tables stand in in_DualStickControls and in_ShooterControls.
+            Func<T2DSceneObject> ship = () => TestScene.Ship(shooterControls ? new in_ShooterControls() : null);
+            TestScene.Hold(TestScene.Cordon, CordonOverlays, CordonSpawners, ship);
             Game game = BoughtLevel(2);
             game.Seconds(80.5);
             Assert.False(TestScene.On("SGSpawner"));
@@ -152,10 +157,13 @@ namespace StarterGame2D.Tests
             game.Seconds(30);
             Assert.True(Visible("OrangeWin"));
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
-            GuiPlayLevel2.TwoTwentySeconds(null, null);
-            Assert.IsType<GuiMainMenu>(Play.Screen);
+            if (!shooterControls)
+            {
+                GuiPlayLevel2.TwoTwentySeconds(null, null);
+                Assert.IsType<GuiMainMenu>(Play.Screen);
+            }
 
-            TestScene.Hold(TestScene.Gyre, GyreOverlays, GyreSpawners(), () => TestScene.Ship());
+            TestScene.Hold(TestScene.Gyre, GyreOverlays, GyreSpawners(), ship);
             game = Play.ToMenu();
             game.Type("Escape");
             game.Seconds(125.5);
@@ -165,18 +173,24 @@ namespace StarterGame2D.Tests
             game.Seconds(15);
             Assert.True(Visible("WhiteWin"));
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
-            GuiPlayLevel3.OneFiftyFiveSeconds(null, null);
-            Assert.IsType<GuiMainMenu>(Play.Screen);
+            if (!shooterControls)
+            {
+                GuiPlayLevel3.OneFiftyFiveSeconds(null, null);
+                Assert.IsType<GuiMainMenu>(Play.Screen);
+            }
 
-            TestScene.Hold(TestScene.Corona, CoronaOverlays, CoronaSpawners, () => TestScene.Ship());
+            TestScene.Hold(TestScene.Corona, CoronaOverlays, CoronaSpawners, ship);
             game = BoughtLevel(4);
             game.Seconds(125.5);
             Assert.True(TestScene.On("O2CS") && TestScene.On("RCS") && TestScene.On("WCS"));
             game.Seconds(40);
             Assert.True(Visible("BlackWin"));
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
-            GuiPlayLevel4.OneSevetySeconds(null, null);
-            Assert.IsType<GuiMainMenu>(Play.Screen);
+            if (!shooterControls)
+            {
+                GuiPlayLevel4.OneSevetySeconds(null, null);
+                Assert.IsType<GuiMainMenu>(Play.Screen);
+            }
         }
     }
 }

@@ -22,6 +22,9 @@ namespace StarterGame2D.Tests
             // The game's static state outlives a Game; each test starts from the first commit's values.
             foreach (FieldInfo field in typeof(LevelID).GetFields(BindingFlags.Public | BindingFlags.Static))
                 field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            foreach (System.Type type in new[] { typeof(in_DualStickControls), typeof(in_ShooterControls) })
+                foreach (FieldInfo cue in type.GetFields(BindingFlags.Public | BindingFlags.Static))
+                    cue.SetValue(null, null);
             typeof(gp_PlayerComponent).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             TestScene.Renew();
             Output = new StringWriter();

@@ -54,22 +54,36 @@ namespace StarterGame2D.Tests
             return names;
         }
 
-        /// <summary>
-        /// The player ship: in_DualStickControls with a gun that carries player_TimerShoots, whose
-        /// bullets deal damage to enemies, and any further components given.
-        /// </summary>
-        public static T2DSceneObject Ship(params TorqueComponent[] components)
+        /// <summary>A bullet template that deals 1 damage to enemies.</summary>
+        public static T2DSceneObject Bullet()
         {
             T2DSceneObject bullet = new T2DSceneObject { ObjectType = "Bullet", Size = new Vector2(1, 1) };
             bullet.Collision.CollidesWith.Add("Enemy");
             bullet.Components.AddComponent(new gp_DealsDamage { HitPoints = 1 });
+            return bullet;
+        }
+
+        /// <summary>in_DualStickControls with a gun that carries player_TimerShoots firing Bullet().</summary>
+        public static in_DualStickControls DualStick()
+        {
             T2DSceneObject gun = new T2DSceneObject { ObjectType = "Gun" };
-            gun.Components.AddComponent(new player_TimerShoots { Projectile = bullet, FireRate = 0.5f, ProjectileCount = 1, ProjectileSpeed = 50 });
+            gun.Components.AddComponent(new player_TimerShoots { Projectile = Bullet(), FireRate = 0.5f, ProjectileCount = 1, ProjectileSpeed = 50 });
+            return new in_DualStickControls { PlayerGun = gun, Acceleration = 20 };
+        }
+
+        /// <summary>The player ship "Ship": its control component (DualStick() if none) and any others.</summary>
+        public static T2DSceneObject Ship(TorqueComponent controls = null, params TorqueComponent[] components)
+        {
             T2DSceneObject ship = new T2DSceneObject { Name = "Ship", ObjectType = "Player", Size = new Vector2(4, 4) };
-            ship.Components.AddComponent(new in_DualStickControls { PlayerGun = gun, Acceleration = 20 });
+            ship.Components.AddComponent(controls ?? DualStick());
             foreach (TorqueComponent component in components)
                 ship.Components.AddComponent(component);
             return ship;
+        }
+
+        public static List<T2DSceneObject> OfType(string objectType)
+        {
+            return TorqueObjectDatabase.Instance.FindObjects<T2DSceneObject>().FindAll(o => o.ObjectType == objectType);
         }
 
         public static T2DSceneObject Register(T2DSceneObject obj)
