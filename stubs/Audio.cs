@@ -10,16 +10,11 @@ namespace Microsoft.Xna.Framework.Audio
 
     public class SoundBank { }
 
-    public class AudioCategory
-    {
-        internal AudioCategory(string name) { Name = name; }
-
-        public string Name { get; private set; }
-    }
+    public class AudioCategory { }
 
     public class AudioEngine
     {
-        public AudioCategory GetCategory(string name) { return new AudioCategory(name); }
+        public AudioCategory GetCategory(string name) { return new AudioCategory(); }
     }
 
     /// <summary>

@@ -88,10 +88,6 @@ namespace GarageGames.Torque.GameUtil
     {
         private readonly List<Cue> _cues = new List<Cue>();
 
-        internal SoundGroup(string name) { Name = name; }
-
-        public string Name { get; private set; }
-
         /// <summary>Every cue this group has played, in order.</summary>
         public IReadOnlyList<Cue> Cues { get { return _cues; } }
 
@@ -110,7 +106,7 @@ namespace GarageGames.Torque.GameUtil
 
         public SoundGroup RegisterSoundGroup(string name, string waveBankFile, string soundBankFile)
         {
-            return new SoundGroup(name);
+            return new SoundGroup();
         }
     }
 

@@ -99,7 +99,7 @@ namespace GarageGames.Torque.Sim
         /// <summary>The player's map; setting it replaces the old one. Its moves feed Move.</summary>
         public InputMap InputMap { get; set; } = new InputMap();
 
-        public Move Move { get; } = new Move();
+        internal Move Move { get; } = new Move();
     }
 
     public class PlayerManager

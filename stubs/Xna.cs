@@ -35,10 +35,6 @@ namespace Microsoft.Xna.Framework
 
     public struct Vector3
     {
-        public float X;
-        public float Y;
-        public float Z;
-
         public static Vector3 Zero { get { return new Vector3(); } }
     }
 
