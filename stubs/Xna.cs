@@ -1,6 +1,5 @@
 // Stand-in for the XNA Framework 3.x (Microsoft.Xna.Framework): math types and the game loop, with no window or device.
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Threading;
@@ -151,7 +150,7 @@ namespace Microsoft.Xna.Framework
 
         protected virtual void Update(GameTime gameTime)
         {
-            foreach (IGameComponent component in new List<IGameComponent>(Components))
+            foreach (IGameComponent component in Components)
                 (component as GameComponent)?.Update(gameTime);
         }
     }
