@@ -107,8 +107,6 @@ namespace GarageGames.Torque.Core
 
         internal int NextIndex { get { return _nextIndex; } }
 
-        internal List<TorqueObject> Objects { get { return _objects; } }
-
         /// <summary>
         /// Makes the object findable by name, then registers its components in order: all get
         /// _RegisterInterfaces, then each _OnRegister; one that refuses fails the registration.

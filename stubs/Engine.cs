@@ -143,7 +143,7 @@ namespace GarageGames.Torque.GameUtil
         {
             if (_lastSceneStart < 0)
                 return;
-            foreach (TorqueObject obj in TorqueObjectDatabase.Instance.Objects.ToArray())
+            foreach (TorqueObject obj in TorqueObjectDatabase.Instance.FindObjects<TorqueObject>())
                 if (obj._registrationIndex >= _lastSceneStart)
                     TorqueObjectDatabase.Instance.Unregister(obj);
             _lastSceneStart = -1;
