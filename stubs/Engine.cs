@@ -54,7 +54,7 @@ namespace GarageGames.Torque.XNA
             double gameMS = realMS * GameTimeScale;
             RealTimeSchedule.Advance(realMS);
             GameTimeSchedule.Advance(gameMS);
-            ProcessList.Instance.Advance(gameMS);
+            ProcessList.Instance.Advance(realMS, GameTimeScale);
             GUICanvas.Instance._Frame((float)(realMS / 1000));
         }
     }

@@ -59,7 +59,7 @@ namespace GarageGames.Torque.Sim
 
         public static ProcessList Instance { get; internal set; } = new ProcessList();
 
-        /// <summary>0: one tick a frame of the frame's game time; else ticks of this many ms.</summary>
+        /// <summary>0: one tick a frame; else one tick per this many ms of real time.</summary>
         public int TickMS { get; set; } = 16;
 
         public bool UseInterpolation { get; set; }
@@ -69,17 +69,16 @@ namespace GarageGames.Torque.Sim
             _callbacks.Add(new KeyValuePair<TorqueObject, ITickObject>(owner, tickObject));
         }
 
-        internal void Advance(double gameMS)
+        /// <summary>Ticks paced by real time, each with its real time times the scale (0 while frozen).</summary>
+        internal void Advance(double realMS, float scale)
         {
-            if (gameMS <= 0)
-                return;
             if (TickMS <= 0)
             {
-                _Tick((float)(gameMS / 1000));
+                _Tick((float)(realMS / 1000 * scale));
                 return;
             }
-            for (_pendingMS += gameMS; _pendingMS >= TickMS; _pendingMS -= TickMS)
-                _Tick(TickMS / 1000f);
+            for (_pendingMS += realMS; _pendingMS >= TickMS; _pendingMS -= TickMS)
+                _Tick(TickMS / 1000f * scale);
         }
 
         private void _Tick(float dt)

@@ -42,6 +42,15 @@ namespace StarterGame2D.Tests
             return game;
         }
 
+        /// <summary>The level's end step, this many seconds on, brings the menu back with game time running.</summary>
+        private static void ReturnsToTheMenuByItself(Game game, double seconds)
+        {
+            Assert.IsNotType<GuiMainMenu>(Play.Screen);
+            game.Seconds(seconds);
+            Assert.IsType<GuiMainMenu>(Play.Screen);
+            Assert.Equal(1, TorqueEngineComponent.Instance.GameTimeScale);
+        }
+
         private static bool Visible(string name)
         {
             return TestScene.Find<T2DSceneObject>(name).Visible;
@@ -103,7 +112,7 @@ namespace StarterGame2D.Tests
         }
 
         [Fact]
-        public void J7_LocusTimelineSwitchesSpawnersEndsInTheWinAndStartBackLeavesIt()
+        public void J7_LocusTimelineSwitchesSpawnersEndsInTheWinAndReturnsToTheMenuByItself()
         {
             TestScene.Hold(TestScene.Locus, TestScene.LocusOverlays, TestScene.Numbered("S", 21), () => TestScene.Ship());
             Game game = Play.ToMenu();
@@ -126,17 +135,9 @@ namespace StarterGame2D.Tests
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
 
             Game.Instance.PlayerScore = 40;
-            game.Type("pad0 Start");
-            game.Type("pad0 Back");
-            Assert.IsType<GuiMainMenu>(Play.Screen);
+            game.Seconds(4.4);
+            ReturnsToTheMenuByItself(game, 0.4);
             Assert.Equal(0, Game.Instance.PlayerScore);
-            Assert.Equal(0, LevelID.TimeLineTime);
-
-            Game.Instance.PlayerScore = 40;
-            GuiPlay.ThreeHundredFiveSeconds(null, null);
-            Assert.IsType<GuiMainMenu>(Play.Screen);
-            Assert.Equal(0, Game.Instance.PlayerScore);
-            Assert.Equal(1, TorqueEngineComponent.Instance.GameTimeScale);
         }
 
         [Theory]
@@ -144,7 +145,9 @@ namespace StarterGame2D.Tests
         [InlineData(true)]
         public void J7_CordonGyreAndCoronaTimelinesCallTheirHandlersOnTime(bool shooterControls)
         {
-            // The same tables stand in in_DualStickControls and in_ShooterControls.
+            // The same tables stand in in_DualStickControls and in_ShooterControls; the end steps
+            // stop in_DualStickControls' level music, which only that component starts, so they are
+            // played through with it alone.
             Func<T2DSceneObject> ship = () => TestScene.Ship(shooterControls ? new in_ShooterControls() : null);
             TestScene.Hold(TestScene.Cordon, CordonOverlays, CordonSpawners, ship);
             Game game = BoughtLevel(2);
@@ -158,10 +161,7 @@ namespace StarterGame2D.Tests
             Assert.True(Visible("OrangeWin"));
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
             if (!shooterControls)
-            {
-                GuiPlayLevel2.TwoTwentySeconds(null, null);
-                Assert.IsType<GuiMainMenu>(Play.Screen);
-            }
+                ReturnsToTheMenuByItself(game, 6);
 
             TestScene.Hold(TestScene.Gyre, GyreOverlays, GyreSpawners(), ship);
             game = Play.ToMenu();
@@ -174,10 +174,7 @@ namespace StarterGame2D.Tests
             Assert.True(Visible("WhiteWin"));
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
             if (!shooterControls)
-            {
-                GuiPlayLevel3.OneFiftyFiveSeconds(null, null);
-                Assert.IsType<GuiMainMenu>(Play.Screen);
-            }
+                ReturnsToTheMenuByItself(game, 5);
 
             TestScene.Hold(TestScene.Corona, CoronaOverlays, CoronaSpawners, ship);
             game = BoughtLevel(4);
@@ -187,10 +184,7 @@ namespace StarterGame2D.Tests
             Assert.True(Visible("BlackWin"));
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
             if (!shooterControls)
-            {
-                GuiPlayLevel4.OneSevetySeconds(null, null);
-                Assert.IsType<GuiMainMenu>(Play.Screen);
-            }
+                ReturnsToTheMenuByItself(game, 5);
         }
     }
 }
