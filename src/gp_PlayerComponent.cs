@@ -108,8 +108,6 @@ ScheduledEventArguments scheduleEventArguments)
             TorqueObjectDatabase.Instance.Register(_thePlayer);
             gp_TakesDamage TDcomp = _player.Components
  .FindComponent<gp_TakesDamage>();
-            // _startHP is never assigned in this class, so it holds the int default of 0 unless
-            // set elsewhere.
             TDcomp.HitPoints = _startHP;
             Game.Instance.HealthLevel = TDcomp.HitPoints;
          }
@@ -154,6 +152,7 @@ ScheduledEventArguments scheduleEventArguments)
             }
             
             _instance = this;
+            _startHP = _player.Components.FindComponent<gp_TakesDamage>().HitPoints;
             spawnPlayer();
 
 

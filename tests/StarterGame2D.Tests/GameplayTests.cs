@@ -235,12 +235,13 @@ namespace StarterGame2D.Tests
         }
 
         [Fact]
-        public void J15_PlayerComponentSpawnsItsTemplateAndRespawnsOnceTwoSecondsAfterDeath()
+        public void J15_PlayerComponentSpawnsItsTemplateWithItsStartingHitPointsAndRespawnsOnceTwoSecondsAfterDeath()
         {
             Game game = Play.Start();
             T2DSceneObject template = Thing("Player", Vector2.Zero, new gp_TakesDamage { HitPoints = 5 });
             Assert.True(GarageGames.Torque.Core.TorqueObjectDatabase.Instance.Register(Thing("Spawner", Vector2.Zero, new gp_PlayerComponent { Playa = template })));
             Assert.Single(TestScene.OfType("Player"));
+            Assert.Equal(5, Game.Instance.HealthLevel);
 
             gp_PlayerComponent.DeadPlayer(null);
             gp_PlayerComponent.DeadPlayer(null);
@@ -248,6 +249,8 @@ namespace StarterGame2D.Tests
             Assert.Single(TestScene.OfType("Player"));
             game.Seconds(0.2);
             Assert.Equal(2, TestScene.OfType("Player").Count);
+            Assert.Equal(5, Game.Instance.HealthLevel);
+            Assert.Equal(5, template.Components.FindComponent<gp_TakesDamage>().HitPoints);
             game.Seconds(3);
             Assert.Equal(2, TestScene.OfType("Player").Count);
 
