@@ -79,17 +79,17 @@ namespace StarterGame2D
 		{
 			if (_isFadingOut)
 			{
-				// The step per tick is _fadeSeconds / 1000, not time-based: with FadeSeconds = 1
-				// it is 0.001 per tick, about 1000 ticks to go from 1 to 0. A larger value fades
-				// faster.
-				SceneObject.VisibilityLevel -= _fadeSeconds / 1000.0f;
-				// Only fade-out deletes; fade-in keeps adding with no upper clamp here.
+				// The step per tick is dt / _fadeSeconds, so a full fade from 1 to 0 takes
+				// FadeSeconds seconds: with FadeSeconds = 2 and a 16 ms tick it is 0.008 per tick.
+				SceneObject.VisibilityLevel -= dt / _fadeSeconds;
+				// Only fade-out deletes; fade-in stops at full visibility.
 				if (SceneObject.VisibilityLevel <= 0.0f && _removeOnFadeout)
 					SceneObject.MarkForDelete = true;
 			}
 			else if (_isFadingIn)
 			{
-				SceneObject.VisibilityLevel += _fadeSeconds / 1000.0f;
+				SceneObject.VisibilityLevel = Math.Min(SceneObject.VisibilityLevel + dt / _fadeSeconds, 1.0f);
+				_isFadingIn = SceneObject.VisibilityLevel < 1.0f;
 			}
 		}
 

@@ -82,11 +82,10 @@ namespace StarterGame2D
                 // Each pass clones the template, so every spawn is a separate registered object.
                 T2DSceneObject spawn = _spawnObject.Clone() as T2DSceneObject;
 
-                // Ha, I don't think this actually does anything.  but I added a half-random spawn thing to avoid cases where a mob spawned on top of the player whenever they died.
+                // A half-random spawn offset, to avoid cases where a mob spawned on top of the player whenever they died.
                 double angleMod = miscDelegates.statRand.NextDouble()*2; 
                 
                 spawn.Position = new Vector2(_sceneObject.Position.X + (float)Math.Cos(angleMod) * _offset, _sceneObject.Position.Y + (float)Math.Sin(angleMod) * _offset);
-                spawn.Position = _sceneObject.Position;
 
                 TorqueObjectDatabase.Instance.Register(spawn);
             }

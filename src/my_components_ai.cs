@@ -51,8 +51,10 @@ namespace StarterGame2D
         public virtual void ProcessTick(Move move, float dt)
         {
 
-            // Velocity is recomputed every tick, so the object keeps steering as the target moves.
-            _sceneObject.Physics.Velocity = T2DVectorUtil.VelocityFromTarget(_sceneObject.Position, _target.Position, _speed);
+            // Velocity is recomputed every tick while enabled, so the object keeps steering as the
+            // target moves.
+            if (_enable)
+                _sceneObject.Physics.Velocity = T2DVectorUtil.VelocityFromTarget(_sceneObject.Position, _target.Position, _speed);
         }
 
         public virtual void InterpolateTick(float k) { }
@@ -130,6 +132,7 @@ namespace StarterGame2D
 
         public virtual void ProcessTick(Move move, float dt)
         {
+            if (!_enable) return;
             float desiredAngle = T2DVectorUtil.AngleFromTarget(_sceneObject.Position, _target.Position);
 
             // RotateOffset is added to the current rotation, so it shifts which side of the sprite

@@ -101,18 +101,28 @@ namespace StarterGame2D.Tests
             }
 
             T2DSceneObject target = TestScene.Register(Thing("Player", new Vector2(30, 40)));
-            T2DSceneObject chaser = TestScene.Register(Thing("Enemy", Vector2.Zero, new ai_MoveTowards { Target = target, Speed = 5 }));
+            ai_MoveTowards towards = new ai_MoveTowards { Target = target, Speed = 5 };
+            T2DSceneObject chaser = TestScene.Register(Thing("Enemy", Vector2.Zero, towards));
             game.RunOneFrame();
             Assert.Equal(3, chaser.Physics.Velocity.X, 3);
             Assert.Equal(4, chaser.Physics.Velocity.Y, 3);
             target.Position = new Vector2(-100, chaser.Position.Y);
             game.RunOneFrame();
             Assert.Equal(-5, chaser.Physics.Velocity.X, 3);
+            towards.Enable = false;
+            target.Position = new Vector2(100, chaser.Position.Y);
+            game.RunOneFrame();
+            Assert.Equal(-5, chaser.Physics.Velocity.X, 3);
 
-            T2DSceneObject watcher = TestScene.Register(Thing("Enemy", new Vector2(-100, 0), new ai_FaceObject { Target = target, RotateSpeed = 90 }));
+            ai_FaceObject facing = new ai_FaceObject { Target = target, RotateSpeed = 90 };
+            T2DSceneObject watcher = TestScene.Register(Thing("Enemy", new Vector2(-100, 0), facing));
             target.Position = new Vector2(-200, 0);
             game.Seconds(0.5, 16);
             Assert.InRange(watcher.Rotation, -47, -45);
+            facing.Enable = false;
+            float rotation = watcher.Rotation;
+            game.Seconds(0.5, 16);
+            Assert.Equal(rotation, watcher.Rotation);
         }
 
         [Fact]
@@ -145,7 +155,7 @@ namespace StarterGame2D.Tests
             deleted.MarkForDelete = true;
             game.RunOneFrame();
             Assert.Equal(2, TestScene.OfType("Shard").Count);
-            Assert.All(TestScene.OfType("Shard"), s => Assert.Equal(new Vector2(5, 6), s.Position));
+            Assert.All(TestScene.OfType("Shard"), s => Assert.Equal(1, (s.Position - new Vector2(5, 6)).Length(), 3));
         }
 
         [Fact]
@@ -264,21 +274,19 @@ namespace StarterGame2D.Tests
             Game game = Play.Start();
             SimpleMaterial material = new SimpleMaterial();
             T2DStaticSprite fading = new T2DStaticSprite { Material = material };
-            fading.Components.AddComponent(new T2DFadeoutComponent { FadeSeconds = 100, FadeOutOnCreate = true, RemoveOnFadeout = true });
+            fading.Components.AddComponent(new T2DFadeoutComponent { FadeSeconds = 2, FadeOutOnCreate = true, RemoveOnFadeout = true });
             TestScene.Register(fading);
             Assert.True(material.IsTranslucent && material.IsColorBlended);
             T2DStaticSprite fadingIn = new T2DStaticSprite { Material = new SimpleMaterial(), VisibilityLevel = 0 };
-            T2DFadeoutComponent fadeIn = new T2DFadeoutComponent { FadeSeconds = 100 };
+            T2DFadeoutComponent fadeIn = new T2DFadeoutComponent { FadeSeconds = 2 };
             fadingIn.Components.AddComponent(fadeIn);
             TestScene.Register(fadingIn);
             fadeIn.FadeIn();
 
-            for (int tick = 0; tick < 5; tick++)
-                game.RunOneFrame();
-            Assert.Equal(0.5f, fading.VisibilityLevel, 3);
-            Assert.Equal(0.5f, fadingIn.VisibilityLevel, 3);
-            for (int tick = 0; tick < 7; tick++)
-                game.RunOneFrame();
+            game.Seconds(1);
+            Assert.Equal(0.5f, fading.VisibilityLevel, 2);
+            Assert.Equal(0.5f, fadingIn.VisibilityLevel, 2);
+            game.Seconds(1.1);
             Assert.False(fading.IsRegistered);
             Assert.True(fadingIn.IsRegistered);
 
