@@ -172,14 +172,14 @@ namespace StarterGame2D
             }
 
             // Added after levels 2 to 4 and before Exit, so in trial mode Buy Now is index 4 and
-            // Exit is index 5. The list order drives Up/Down order, not the y positions: Buy Now
-            // is at +250, below Exit at +200.
+            // Exit is index 5. The list order drives Up/Down order, so Buy Now is shown at +200,
+            // above Exit at +250.
             if (Guide.IsTrialMode == true)
             {
                 GUIButton b5 = new GUIButton(Game.Instance.Player1ControllerIndex);
                 b5.Style = mStyle2;
                 b5.Size = new Vector2(500, 100);
-                b5.Position = new Vector2(xOffset - b.Size.X / 2, yOffset + 250);
+                b5.Position = new Vector2(xOffset - b.Size.X / 2, yOffset + 200);
                 b5.Visible = true;
                 b5.Folder = this;
                 b5.ButtonText = "Buy Now";
@@ -194,7 +194,7 @@ namespace StarterGame2D
             GUIButton b6 = new GUIButton(Game.Instance.Player1ControllerIndex);
             b6.Style = mStyle2;
             b6.Size = new Vector2(500, 100);
-            b6.Position = new Vector2(xOffset - b.Size.X / 2, yOffset + 200);
+            b6.Position = new Vector2(xOffset - b.Size.X / 2, yOffset + (Guide.IsTrialMode ? 250 : 200));
             b6.Visible = true;
             b6.Folder = this;
             b6.ButtonText = "Exit";

@@ -183,7 +183,6 @@ namespace StarterGame2D
             // Every spawner gets an explicit state here, so the level starts the same way no
             // matter what an earlier run left enabled.
             YSpawnerMethodTrue();
-            YSpawnerMethodFalse();
             LBSpawnerMethodFalse();
             GSpawnerMethodFalse();
             PSpawnerMethodFalse();
@@ -291,7 +290,6 @@ namespace StarterGame2D
             SGSpawnerMethodTrue();
             SPSpawner1MethodTrue();
             BSpawnerMethodTrue();
-            BSpawnerMethodFalse();
             SYSpawnerMethodFalse();
             SGSpawner1MethodFalse();
         }

@@ -88,8 +88,8 @@ namespace StarterGame2D.Tests
             Assert.True(Visible("CStart1"));
             game.RunOneFrame();
             Assert.All(CordonOverlays.Take(5), o => Assert.False(Visible(o)));
-            Assert.True(TestScene.On("SPSpawner"));
-            Assert.All(CordonSpawners.Where(s => s != "SPSpawner"), s => Assert.False(TestScene.On(s)));
+            Assert.True(TestScene.On("SPSpawner") && TestScene.On("YSpawner"));
+            Assert.All(CordonSpawners.Where(s => s != "SPSpawner" && s != "YSpawner"), s => Assert.False(TestScene.On(s)));
 
             TestScene.Hold(TestScene.Gyre, GyreOverlays, GyreSpawners());
             game = Play.ToMenu();
