@@ -173,7 +173,8 @@ namespace StarterGame2D
 
             // The timeline is advanced from real elapsed time, so setting GameTimeScale to 0 does
             // not stop it. This flag is what freezes it, and every level's pause method sets it
-            // for that reason.
+            // for that reason. The time before this tick's step is kept for the events below.
+            float previousTime = LevelID.TimeLineTime;
             if (!locusPaused)
             {
 
@@ -183,202 +184,202 @@ namespace StarterGame2D
             }
   
             
-                // Each event is called on every tick once its second has passed, not just once.
-                // The GuiPlay handlers must be able to handle repeated calls. Checks are made in
-                // ascending order, so on any tick all earlier events run before later ones.
+                // Each event is called once, on the tick that takes the clock past its second.
+                // Checks are made in ascending order, so on any tick earlier events run before
+                // later ones.
                 if (LevelID.TimeLineTime >= 0 && LevelID.LocusIsPaused == false)
                 {
-                    if (LevelID.TimeLineTime >= 5 && LevelID.TimeLineTime >= 5.1) GuiPlay.FiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 5 && LevelID.TimeLineTime >= 5.1) GuiPlay.TenSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 10 && LevelID.TimeLineTime >= 10.1) GuiPlay.FifteenSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 15 && LevelID.TimeLineTime >= 15.1) GuiPlay.TwentySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 20 && LevelID.TimeLineTime >= 20.1) GuiPlay.TwentyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 25 && LevelID.TimeLineTime >= 25.1) GuiPlay.ThirtySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 30 && LevelID.TimeLineTime >= 30.1) GuiPlay.ThirtyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 35 && LevelID.TimeLineTime >= 35.1) GuiPlay.FourtySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 40 && LevelID.TimeLineTime >= 40.1) GuiPlay.FourtyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 45 && LevelID.TimeLineTime >= 45.1) GuiPlay.FiftySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 50 && LevelID.TimeLineTime >= 50.1) GuiPlay.FiftyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 55 && LevelID.TimeLineTime >= 55.1) GuiPlay.SixtySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 60 && LevelID.TimeLineTime >= 60.1) GuiPlay.SixtyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 65 && LevelID.TimeLineTime >= 65.1) GuiPlay.SeventySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 70 && LevelID.TimeLineTime >= 70.1) GuiPlay.SeventyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 75 && LevelID.TimeLineTime >= 75.1) GuiPlay.EightySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 80 && LevelID.TimeLineTime >= 80.1) GuiPlay.EightyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 85 && LevelID.TimeLineTime >= 85.1) GuiPlay.NinetySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 90 && LevelID.TimeLineTime >= 90.1) GuiPlay.NinetyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 95 && LevelID.TimeLineTime >= 95.1) GuiPlay.OneHundredSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 100 && LevelID.TimeLineTime >= 100.1) GuiPlay.OneHundredFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 105 && LevelID.TimeLineTime >= 105.1) GuiPlay.OneFifteenSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 110 && LevelID.TimeLineTime >= 110.1) GuiPlay.OneTenSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 115 && LevelID.TimeLineTime >= 115.1) GuiPlay.OneTwentySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 120 && LevelID.TimeLineTime >= 120.1) GuiPlay.OneTwentyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 125 && LevelID.TimeLineTime >= 125.1) GuiPlay.OneThritySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1) GuiPlay.OneThrityFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 135 && LevelID.TimeLineTime >= 135.1) GuiPlay.OneFourtySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 140 && LevelID.TimeLineTime >= 140.1) GuiPlay.OneFourtyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 145 && LevelID.TimeLineTime >= 145.1) GuiPlay.OneFiftySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 150 && LevelID.TimeLineTime >= 150.1) GuiPlay.OneFiftyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 155 && LevelID.TimeLineTime >= 155.1) GuiPlay.OneSixtySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 160 && LevelID.TimeLineTime >= 160.1) GuiPlay.OneSixtyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 165 && LevelID.TimeLineTime >= 165.1) GuiPlay.OneSevetySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 170 && LevelID.TimeLineTime >= 170.1) GuiPlay.OneSevetyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 175 && LevelID.TimeLineTime >= 175.1) GuiPlay.OneEightySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 180 && LevelID.TimeLineTime >= 180.1) GuiPlay.OneEightyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 185 && LevelID.TimeLineTime >= 185.1) GuiPlay.OneNinetySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 190 && LevelID.TimeLineTime >= 190.1) GuiPlay.OneNinetyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 195 && LevelID.TimeLineTime >= 195.1) GuiPlay.TwoHundredSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 200 && LevelID.TimeLineTime >= 200.1) GuiPlay.TwoHundredFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 205 && LevelID.TimeLineTime >= 205.1) GuiPlay.TwoTenSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 210 && LevelID.TimeLineTime >= 210.1) GuiPlay.TwoFifteenSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 215 && LevelID.TimeLineTime >= 215.1) GuiPlay.TwoTwentySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 220 && LevelID.TimeLineTime >= 220.1) GuiPlay.TwoTwentyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 225 && LevelID.TimeLineTime >= 225.1) GuiPlay.TwoThritySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 230 && LevelID.TimeLineTime >= 230.1) GuiPlay.TwoThrityFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 235 && LevelID.TimeLineTime >= 235.1) GuiPlay.TwoFourtySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 240 && LevelID.TimeLineTime >= 240.1) GuiPlay.TwoFourtyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 245 && LevelID.TimeLineTime >= 245.1) GuiPlay.TwoFiftySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 250 && LevelID.TimeLineTime >= 250.1) GuiPlay.TwoFiftyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 255 && LevelID.TimeLineTime >= 255.1) GuiPlay.TwoSixtySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 260 && LevelID.TimeLineTime >= 260.1) GuiPlay.TwoSixtyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 265 && LevelID.TimeLineTime >= 265.1) GuiPlay.TwoSevetySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 270 && LevelID.TimeLineTime >= 270.1) GuiPlay.TwoSevetyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 275 && LevelID.TimeLineTime >= 275.1) GuiPlay.TwoEightySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 280 && LevelID.TimeLineTime >= 280.1) GuiPlay.TwoEightyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 285 && LevelID.TimeLineTime >= 285.1) GuiPlay.TwoNinetySeconds(null, null);
-                    if (LevelID.TimeLineTime >= 295 && LevelID.TimeLineTime >= 295.1) GuiPlay.TwoNinetyFiveSeconds(null, null);
-                    if (LevelID.TimeLineTime >= 303 && LevelID.TimeLineTime >= 303.1) GuiPlay.ThreeHundredFiveSeconds(null, null);
+                    if (previousTime < 5.1 && LevelID.TimeLineTime >= 5.1) GuiPlay.FiveSeconds(null, null);
+                    if (previousTime < 5.1 && LevelID.TimeLineTime >= 5.1) GuiPlay.TenSeconds(null, null);
+                    if (previousTime < 10.1 && LevelID.TimeLineTime >= 10.1) GuiPlay.FifteenSeconds(null, null);
+                    if (previousTime < 15.1 && LevelID.TimeLineTime >= 15.1) GuiPlay.TwentySeconds(null, null);
+                    if (previousTime < 20.1 && LevelID.TimeLineTime >= 20.1) GuiPlay.TwentyFiveSeconds(null, null);
+                    if (previousTime < 25.1 && LevelID.TimeLineTime >= 25.1) GuiPlay.ThirtySeconds(null, null);
+                    if (previousTime < 30.1 && LevelID.TimeLineTime >= 30.1) GuiPlay.ThirtyFiveSeconds(null, null);
+                    if (previousTime < 35.1 && LevelID.TimeLineTime >= 35.1) GuiPlay.FourtySeconds(null, null);
+                    if (previousTime < 40.1 && LevelID.TimeLineTime >= 40.1) GuiPlay.FourtyFiveSeconds(null, null);
+                    if (previousTime < 45.1 && LevelID.TimeLineTime >= 45.1) GuiPlay.FiftySeconds(null, null);
+                    if (previousTime < 50.1 && LevelID.TimeLineTime >= 50.1) GuiPlay.FiftyFiveSeconds(null, null);
+                    if (previousTime < 55.1 && LevelID.TimeLineTime >= 55.1) GuiPlay.SixtySeconds(null, null);
+                    if (previousTime < 60.1 && LevelID.TimeLineTime >= 60.1) GuiPlay.SixtyFiveSeconds(null, null);
+                    if (previousTime < 65.1 && LevelID.TimeLineTime >= 65.1) GuiPlay.SeventySeconds(null, null);
+                    if (previousTime < 70.1 && LevelID.TimeLineTime >= 70.1) GuiPlay.SeventyFiveSeconds(null, null);
+                    if (previousTime < 75.1 && LevelID.TimeLineTime >= 75.1) GuiPlay.EightySeconds(null, null);
+                    if (previousTime < 80.1 && LevelID.TimeLineTime >= 80.1) GuiPlay.EightyFiveSeconds(null, null);
+                    if (previousTime < 85.1 && LevelID.TimeLineTime >= 85.1) GuiPlay.NinetySeconds(null, null);
+                    if (previousTime < 90.1 && LevelID.TimeLineTime >= 90.1) GuiPlay.NinetyFiveSeconds(null, null);
+                    if (previousTime < 95.1 && LevelID.TimeLineTime >= 95.1) GuiPlay.OneHundredSeconds(null, null);
+                    if (previousTime < 100.1 && LevelID.TimeLineTime >= 100.1) GuiPlay.OneHundredFiveSeconds(null, null);
+                    if (previousTime < 105.1 && LevelID.TimeLineTime >= 105.1) GuiPlay.OneTenSeconds(null, null);
+                    if (previousTime < 110.1 && LevelID.TimeLineTime >= 110.1) GuiPlay.OneFifteenSeconds(null, null);
+                    if (previousTime < 115.1 && LevelID.TimeLineTime >= 115.1) GuiPlay.OneTwentySeconds(null, null);
+                    if (previousTime < 120.1 && LevelID.TimeLineTime >= 120.1) GuiPlay.OneTwentyFiveSeconds(null, null);
+                    if (previousTime < 125.1 && LevelID.TimeLineTime >= 125.1) GuiPlay.OneThritySeconds(null, null);
+                    if (previousTime < 130.1 && LevelID.TimeLineTime >= 130.1) GuiPlay.OneThrityFiveSeconds(null, null);
+                    if (previousTime < 135.1 && LevelID.TimeLineTime >= 135.1) GuiPlay.OneFourtySeconds(null, null);
+                    if (previousTime < 140.1 && LevelID.TimeLineTime >= 140.1) GuiPlay.OneFourtyFiveSeconds(null, null);
+                    if (previousTime < 145.1 && LevelID.TimeLineTime >= 145.1) GuiPlay.OneFiftySeconds(null, null);
+                    if (previousTime < 150.1 && LevelID.TimeLineTime >= 150.1) GuiPlay.OneFiftyFiveSeconds(null, null);
+                    if (previousTime < 155.1 && LevelID.TimeLineTime >= 155.1) GuiPlay.OneSixtySeconds(null, null);
+                    if (previousTime < 160.1 && LevelID.TimeLineTime >= 160.1) GuiPlay.OneSixtyFiveSeconds(null, null);
+                    if (previousTime < 165.1 && LevelID.TimeLineTime >= 165.1) GuiPlay.OneSevetySeconds(null, null);
+                    if (previousTime < 170.1 && LevelID.TimeLineTime >= 170.1) GuiPlay.OneSevetyFiveSeconds(null, null);
+                    if (previousTime < 175.1 && LevelID.TimeLineTime >= 175.1) GuiPlay.OneEightySeconds(null, null);
+                    if (previousTime < 180.1 && LevelID.TimeLineTime >= 180.1) GuiPlay.OneEightyFiveSeconds(null, null);
+                    if (previousTime < 185.1 && LevelID.TimeLineTime >= 185.1) GuiPlay.OneNinetySeconds(null, null);
+                    if (previousTime < 190.1 && LevelID.TimeLineTime >= 190.1) GuiPlay.OneNinetyFiveSeconds(null, null);
+                    if (previousTime < 195.1 && LevelID.TimeLineTime >= 195.1) GuiPlay.TwoHundredSeconds(null, null);
+                    if (previousTime < 200.1 && LevelID.TimeLineTime >= 200.1) GuiPlay.TwoHundredFiveSeconds(null, null);
+                    if (previousTime < 205.1 && LevelID.TimeLineTime >= 205.1) GuiPlay.TwoTenSeconds(null, null);
+                    if (previousTime < 210.1 && LevelID.TimeLineTime >= 210.1) GuiPlay.TwoFifteenSeconds(null, null);
+                    if (previousTime < 215.1 && LevelID.TimeLineTime >= 215.1) GuiPlay.TwoTwentySeconds(null, null);
+                    if (previousTime < 220.1 && LevelID.TimeLineTime >= 220.1) GuiPlay.TwoTwentyFiveSeconds(null, null);
+                    if (previousTime < 225.1 && LevelID.TimeLineTime >= 225.1) GuiPlay.TwoThritySeconds(null, null);
+                    if (previousTime < 230.1 && LevelID.TimeLineTime >= 230.1) GuiPlay.TwoThrityFiveSeconds(null, null);
+                    if (previousTime < 235.1 && LevelID.TimeLineTime >= 235.1) GuiPlay.TwoFourtySeconds(null, null);
+                    if (previousTime < 240.1 && LevelID.TimeLineTime >= 240.1) GuiPlay.TwoFourtyFiveSeconds(null, null);
+                    if (previousTime < 245.1 && LevelID.TimeLineTime >= 245.1) GuiPlay.TwoFiftySeconds(null, null);
+                    if (previousTime < 250.1 && LevelID.TimeLineTime >= 250.1) GuiPlay.TwoFiftyFiveSeconds(null, null);
+                    if (previousTime < 255.1 && LevelID.TimeLineTime >= 255.1) GuiPlay.TwoSixtySeconds(null, null);
+                    if (previousTime < 260.1 && LevelID.TimeLineTime >= 260.1) GuiPlay.TwoSixtyFiveSeconds(null, null);
+                    if (previousTime < 265.1 && LevelID.TimeLineTime >= 265.1) GuiPlay.TwoSevetySeconds(null, null);
+                    if (previousTime < 270.1 && LevelID.TimeLineTime >= 270.1) GuiPlay.TwoSevetyFiveSeconds(null, null);
+                    if (previousTime < 275.1 && LevelID.TimeLineTime >= 275.1) GuiPlay.TwoEightySeconds(null, null);
+                    if (previousTime < 280.1 && LevelID.TimeLineTime >= 280.1) GuiPlay.TwoEightyFiveSeconds(null, null);
+                    if (previousTime < 285.1 && LevelID.TimeLineTime >= 285.1) GuiPlay.TwoNinetySeconds(null, null);
+                    if (previousTime < 295.1 && LevelID.TimeLineTime >= 295.1) GuiPlay.TwoNinetyFiveSeconds(null, null);
+                    if (previousTime < 303.1 && LevelID.TimeLineTime >= 303.1) GuiPlay.ThreeHundredFiveSeconds(null, null);
                 }
             // This block runs whenever Cordon is not paused, whether or not Cordon is the loaded
             // level. The same holds for the Gyre and Corona blocks below. Which handlers act is up
             // to their own level state.
             if (LevelID.TimeLineTime >= 0 && LevelID.CordonIsPaused == false)
             {
-                if (LevelID.TimeLineTime >= 5 && LevelID.TimeLineTime >= 5.1) GuiPlayLevel2.FiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 10 && LevelID.TimeLineTime >= 10.1) GuiPlayLevel2.TenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 15 && LevelID.TimeLineTime >= 15.1) GuiPlayLevel2.FifteenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 20 && LevelID.TimeLineTime >= 20.1) GuiPlayLevel2.TwentySeconds(null, null);
-                if (LevelID.TimeLineTime >= 25 && LevelID.TimeLineTime >= 25.1) GuiPlayLevel2.TwentyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 30 && LevelID.TimeLineTime >= 30.1) GuiPlayLevel2.ThirtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 35 && LevelID.TimeLineTime >= 35.1) GuiPlayLevel2.ThirtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 40 && LevelID.TimeLineTime >= 40.1) GuiPlayLevel2.FourtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 45 && LevelID.TimeLineTime >= 45.1) GuiPlayLevel2.FourtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 50 && LevelID.TimeLineTime >= 50.1) GuiPlayLevel2.FiftySeconds(null, null);
-                if (LevelID.TimeLineTime >= 55 && LevelID.TimeLineTime >= 55.1) GuiPlayLevel2.FiftyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 60 && LevelID.TimeLineTime >= 60.1) GuiPlayLevel2.SixtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 65 && LevelID.TimeLineTime >= 65.1) GuiPlayLevel2.SixtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 70 && LevelID.TimeLineTime >= 70.1) GuiPlayLevel2.SeventySeconds(null, null);
-                if (LevelID.TimeLineTime >= 75 && LevelID.TimeLineTime >= 75.1) GuiPlayLevel2.SeventyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 80 && LevelID.TimeLineTime >= 80.1) GuiPlayLevel2.EightySeconds(null, null);
-                if (LevelID.TimeLineTime >= 85 && LevelID.TimeLineTime >= 85.1) GuiPlayLevel2.EightyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 90 && LevelID.TimeLineTime >= 90.1) GuiPlayLevel2.NinetySeconds(null, null);
-                if (LevelID.TimeLineTime >= 95 && LevelID.TimeLineTime >= 95.1) GuiPlayLevel2.NinetyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 100 && LevelID.TimeLineTime >= 100.1) GuiPlayLevel2.OneHundredSeconds(null, null);
-                if (LevelID.TimeLineTime >= 105 && LevelID.TimeLineTime >= 105.1) GuiPlayLevel2.OneHundredFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 110 && LevelID.TimeLineTime >= 110.1) GuiPlayLevel2.OneTenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 115 && LevelID.TimeLineTime >= 115.1) GuiPlayLevel2.OneFifteenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 120 && LevelID.TimeLineTime >= 120.1) GuiPlayLevel2.OneTwentySeconds(null, null);
-                if (LevelID.TimeLineTime >= 125 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel2.OneTwentyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel2.OneThritySeconds(null, null);
-                if (LevelID.TimeLineTime >= 135 && LevelID.TimeLineTime >= 135.1) GuiPlayLevel2.OneThrityFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 140 && LevelID.TimeLineTime >= 140.1) GuiPlayLevel2.OneFourtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 145 && LevelID.TimeLineTime >= 145.1) GuiPlayLevel2.OneFourtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 150 && LevelID.TimeLineTime >= 150.1) GuiPlayLevel2.OneFiftySeconds(null, null);
-                if (LevelID.TimeLineTime >= 155 && LevelID.TimeLineTime >= 155.1) GuiPlayLevel2.OneFiftyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 160 && LevelID.TimeLineTime >= 160.1) GuiPlayLevel2.OneSixtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 165 && LevelID.TimeLineTime >= 165.1) GuiPlayLevel2.OneSixtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 170 && LevelID.TimeLineTime >= 170.1) GuiPlayLevel2.OneSevetySeconds(null, null);
-                if (LevelID.TimeLineTime >= 175 && LevelID.TimeLineTime >= 175.1) GuiPlayLevel2.OneSevetyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 180 && LevelID.TimeLineTime >= 180.1) GuiPlayLevel2.OneEightySeconds(null, null);
-                if (LevelID.TimeLineTime >= 185 && LevelID.TimeLineTime >= 185.1) GuiPlayLevel2.OneEightyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 190 && LevelID.TimeLineTime >= 190.1) GuiPlayLevel2.OneNinetySeconds(null, null);
-                if (LevelID.TimeLineTime >= 195 && LevelID.TimeLineTime >= 195.1) GuiPlayLevel2.OneNinetyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 200 && LevelID.TimeLineTime >= 200.1) GuiPlayLevel2.TwoHundredSeconds(null, null);
-                if (LevelID.TimeLineTime >= 205 && LevelID.TimeLineTime >= 205.1) GuiPlayLevel2.TwoHundredFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 210 && LevelID.TimeLineTime >= 210.1) GuiPlayLevel2.TwoTenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 215 && LevelID.TimeLineTime >= 215.1) GuiPlayLevel2.TwoFifteenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 220 && LevelID.TimeLineTime >= 220.1) GuiPlayLevel2.TwoTwentySeconds(null, null);
-                if (LevelID.TimeLineTime >= 225 && LevelID.TimeLineTime >= 225.1) GuiPlayLevel2.TwoTwentyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 230 && LevelID.TimeLineTime >= 230.1) GuiPlayLevel2.TwoThritySeconds(null, null);
-                if (LevelID.TimeLineTime >= 235 && LevelID.TimeLineTime >= 235.1) GuiPlayLevel2.TwoThrityFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 240 && LevelID.TimeLineTime >= 240.1) GuiPlayLevel2.TwoFourtySeconds(null, null);
+                if (previousTime < 5.1 && LevelID.TimeLineTime >= 5.1) GuiPlayLevel2.FiveSeconds(null, null);
+                if (previousTime < 10.1 && LevelID.TimeLineTime >= 10.1) GuiPlayLevel2.TenSeconds(null, null);
+                if (previousTime < 15.1 && LevelID.TimeLineTime >= 15.1) GuiPlayLevel2.FifteenSeconds(null, null);
+                if (previousTime < 20.1 && LevelID.TimeLineTime >= 20.1) GuiPlayLevel2.TwentySeconds(null, null);
+                if (previousTime < 25.1 && LevelID.TimeLineTime >= 25.1) GuiPlayLevel2.TwentyFiveSeconds(null, null);
+                if (previousTime < 30.1 && LevelID.TimeLineTime >= 30.1) GuiPlayLevel2.ThirtySeconds(null, null);
+                if (previousTime < 35.1 && LevelID.TimeLineTime >= 35.1) GuiPlayLevel2.ThirtyFiveSeconds(null, null);
+                if (previousTime < 40.1 && LevelID.TimeLineTime >= 40.1) GuiPlayLevel2.FourtySeconds(null, null);
+                if (previousTime < 45.1 && LevelID.TimeLineTime >= 45.1) GuiPlayLevel2.FourtyFiveSeconds(null, null);
+                if (previousTime < 50.1 && LevelID.TimeLineTime >= 50.1) GuiPlayLevel2.FiftySeconds(null, null);
+                if (previousTime < 55.1 && LevelID.TimeLineTime >= 55.1) GuiPlayLevel2.FiftyFiveSeconds(null, null);
+                if (previousTime < 60.1 && LevelID.TimeLineTime >= 60.1) GuiPlayLevel2.SixtySeconds(null, null);
+                if (previousTime < 65.1 && LevelID.TimeLineTime >= 65.1) GuiPlayLevel2.SixtyFiveSeconds(null, null);
+                if (previousTime < 70.1 && LevelID.TimeLineTime >= 70.1) GuiPlayLevel2.SeventySeconds(null, null);
+                if (previousTime < 75.1 && LevelID.TimeLineTime >= 75.1) GuiPlayLevel2.SeventyFiveSeconds(null, null);
+                if (previousTime < 80.1 && LevelID.TimeLineTime >= 80.1) GuiPlayLevel2.EightySeconds(null, null);
+                if (previousTime < 85.1 && LevelID.TimeLineTime >= 85.1) GuiPlayLevel2.EightyFiveSeconds(null, null);
+                if (previousTime < 90.1 && LevelID.TimeLineTime >= 90.1) GuiPlayLevel2.NinetySeconds(null, null);
+                if (previousTime < 95.1 && LevelID.TimeLineTime >= 95.1) GuiPlayLevel2.NinetyFiveSeconds(null, null);
+                if (previousTime < 100.1 && LevelID.TimeLineTime >= 100.1) GuiPlayLevel2.OneHundredSeconds(null, null);
+                if (previousTime < 105.1 && LevelID.TimeLineTime >= 105.1) GuiPlayLevel2.OneHundredFiveSeconds(null, null);
+                if (previousTime < 110.1 && LevelID.TimeLineTime >= 110.1) GuiPlayLevel2.OneTenSeconds(null, null);
+                if (previousTime < 115.1 && LevelID.TimeLineTime >= 115.1) GuiPlayLevel2.OneFifteenSeconds(null, null);
+                if (previousTime < 120.1 && LevelID.TimeLineTime >= 120.1) GuiPlayLevel2.OneTwentySeconds(null, null);
+                if (previousTime < 125.1 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel2.OneTwentyFiveSeconds(null, null);
+                if (previousTime < 130.1 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel2.OneThritySeconds(null, null);
+                if (previousTime < 135.1 && LevelID.TimeLineTime >= 135.1) GuiPlayLevel2.OneThrityFiveSeconds(null, null);
+                if (previousTime < 140.1 && LevelID.TimeLineTime >= 140.1) GuiPlayLevel2.OneFourtySeconds(null, null);
+                if (previousTime < 145.1 && LevelID.TimeLineTime >= 145.1) GuiPlayLevel2.OneFourtyFiveSeconds(null, null);
+                if (previousTime < 150.1 && LevelID.TimeLineTime >= 150.1) GuiPlayLevel2.OneFiftySeconds(null, null);
+                if (previousTime < 155.1 && LevelID.TimeLineTime >= 155.1) GuiPlayLevel2.OneFiftyFiveSeconds(null, null);
+                if (previousTime < 160.1 && LevelID.TimeLineTime >= 160.1) GuiPlayLevel2.OneSixtySeconds(null, null);
+                if (previousTime < 165.1 && LevelID.TimeLineTime >= 165.1) GuiPlayLevel2.OneSixtyFiveSeconds(null, null);
+                if (previousTime < 170.1 && LevelID.TimeLineTime >= 170.1) GuiPlayLevel2.OneSevetySeconds(null, null);
+                if (previousTime < 175.1 && LevelID.TimeLineTime >= 175.1) GuiPlayLevel2.OneSevetyFiveSeconds(null, null);
+                if (previousTime < 180.1 && LevelID.TimeLineTime >= 180.1) GuiPlayLevel2.OneEightySeconds(null, null);
+                if (previousTime < 185.1 && LevelID.TimeLineTime >= 185.1) GuiPlayLevel2.OneEightyFiveSeconds(null, null);
+                if (previousTime < 190.1 && LevelID.TimeLineTime >= 190.1) GuiPlayLevel2.OneNinetySeconds(null, null);
+                if (previousTime < 195.1 && LevelID.TimeLineTime >= 195.1) GuiPlayLevel2.OneNinetyFiveSeconds(null, null);
+                if (previousTime < 200.1 && LevelID.TimeLineTime >= 200.1) GuiPlayLevel2.TwoHundredSeconds(null, null);
+                if (previousTime < 205.1 && LevelID.TimeLineTime >= 205.1) GuiPlayLevel2.TwoHundredFiveSeconds(null, null);
+                if (previousTime < 210.1 && LevelID.TimeLineTime >= 210.1) GuiPlayLevel2.TwoTenSeconds(null, null);
+                if (previousTime < 215.1 && LevelID.TimeLineTime >= 215.1) GuiPlayLevel2.TwoFifteenSeconds(null, null);
+                if (previousTime < 220.1 && LevelID.TimeLineTime >= 220.1) GuiPlayLevel2.TwoTwentySeconds(null, null);
+                if (previousTime < 225.1 && LevelID.TimeLineTime >= 225.1) GuiPlayLevel2.TwoTwentyFiveSeconds(null, null);
+                if (previousTime < 230.1 && LevelID.TimeLineTime >= 230.1) GuiPlayLevel2.TwoThritySeconds(null, null);
+                if (previousTime < 235.1 && LevelID.TimeLineTime >= 235.1) GuiPlayLevel2.TwoThrityFiveSeconds(null, null);
+                if (previousTime < 240.1 && LevelID.TimeLineTime >= 240.1) GuiPlayLevel2.TwoFourtySeconds(null, null);
             }
             // Gyre's first event is at 3 seconds, not 5. Its second event is at 5 seconds.
             if (LevelID.TimeLineTime >= 0 && LevelID.GyreIsPaused == false)
             {
-                if (LevelID.TimeLineTime >= 3 && LevelID.TimeLineTime >= 3.1) GuiPlayLevel3.FiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 5 && LevelID.TimeLineTime >= 5.1) GuiPlayLevel3.TenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 10 && LevelID.TimeLineTime >= 10.1) GuiPlayLevel3.FifteenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 15 && LevelID.TimeLineTime >= 15.1) GuiPlayLevel3.TwentySeconds(null, null);
-                if (LevelID.TimeLineTime >= 20 && LevelID.TimeLineTime >= 20.1) GuiPlayLevel3.TwentyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 25 && LevelID.TimeLineTime >= 25.1) GuiPlayLevel3.ThirtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 30 && LevelID.TimeLineTime >= 30.1) GuiPlayLevel3.ThirtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 35 && LevelID.TimeLineTime >= 35.1) GuiPlayLevel3.FourtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 40 && LevelID.TimeLineTime >= 40.1) GuiPlayLevel3.FourtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 45 && LevelID.TimeLineTime >= 45.1) GuiPlayLevel3.FiftySeconds(null, null);
-                if (LevelID.TimeLineTime >= 50 && LevelID.TimeLineTime >= 50.1) GuiPlayLevel3.FiftyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 55 && LevelID.TimeLineTime >= 55.1) GuiPlayLevel3.SixtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 60 && LevelID.TimeLineTime >= 60.1) GuiPlayLevel3.SixtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 65 && LevelID.TimeLineTime >= 65.1) GuiPlayLevel3.SeventySeconds(null, null);
-                if (LevelID.TimeLineTime >= 70 && LevelID.TimeLineTime >= 70.1) GuiPlayLevel3.SeventyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 75 && LevelID.TimeLineTime >= 75.1) GuiPlayLevel3.EightySeconds(null, null);
-                if (LevelID.TimeLineTime >= 80 && LevelID.TimeLineTime >= 80.1) GuiPlayLevel3.EightyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 85 && LevelID.TimeLineTime >= 85.1) GuiPlayLevel3.NinetySeconds(null, null);
-                if (LevelID.TimeLineTime >= 90 && LevelID.TimeLineTime >= 90.1) GuiPlayLevel3.NinetyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 95 && LevelID.TimeLineTime >= 95.1) GuiPlayLevel3.OneHundredSeconds(null, null);
-                if (LevelID.TimeLineTime >= 100 && LevelID.TimeLineTime >= 100.1) GuiPlayLevel3.OneHundredFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 105 && LevelID.TimeLineTime >= 105.1) GuiPlayLevel3.OneTenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 110 && LevelID.TimeLineTime >= 110.1) GuiPlayLevel3.OneFifteenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 115 && LevelID.TimeLineTime >= 115.1) GuiPlayLevel3.OneTwentySeconds(null, null);
-                if (LevelID.TimeLineTime >= 120 && LevelID.TimeLineTime >= 120.1) GuiPlayLevel3.OneTwentyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 125 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel3.OneThritySeconds(null, null);
-                if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel3.OneThrityFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 135 && LevelID.TimeLineTime >= 135.1) GuiPlayLevel3.OneFourtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 140 && LevelID.TimeLineTime >= 140.1) GuiPlayLevel3.OneFourtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 145 && LevelID.TimeLineTime >= 145.1) GuiPlayLevel3.OneFiftySeconds(null, null);
-                if (LevelID.TimeLineTime >= 150 && LevelID.TimeLineTime >= 150.1) GuiPlayLevel3.OneFiftyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 155 && LevelID.TimeLineTime >= 155.1) GuiPlayLevel3.OneSixtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 160 && LevelID.TimeLineTime >= 160.1) GuiPlayLevel3.OneSixtyFiveSeconds(null, null);
+                if (previousTime < 3.1 && LevelID.TimeLineTime >= 3.1) GuiPlayLevel3.FiveSeconds(null, null);
+                if (previousTime < 5.1 && LevelID.TimeLineTime >= 5.1) GuiPlayLevel3.TenSeconds(null, null);
+                if (previousTime < 10.1 && LevelID.TimeLineTime >= 10.1) GuiPlayLevel3.FifteenSeconds(null, null);
+                if (previousTime < 15.1 && LevelID.TimeLineTime >= 15.1) GuiPlayLevel3.TwentySeconds(null, null);
+                if (previousTime < 20.1 && LevelID.TimeLineTime >= 20.1) GuiPlayLevel3.TwentyFiveSeconds(null, null);
+                if (previousTime < 25.1 && LevelID.TimeLineTime >= 25.1) GuiPlayLevel3.ThirtySeconds(null, null);
+                if (previousTime < 30.1 && LevelID.TimeLineTime >= 30.1) GuiPlayLevel3.ThirtyFiveSeconds(null, null);
+                if (previousTime < 35.1 && LevelID.TimeLineTime >= 35.1) GuiPlayLevel3.FourtySeconds(null, null);
+                if (previousTime < 40.1 && LevelID.TimeLineTime >= 40.1) GuiPlayLevel3.FourtyFiveSeconds(null, null);
+                if (previousTime < 45.1 && LevelID.TimeLineTime >= 45.1) GuiPlayLevel3.FiftySeconds(null, null);
+                if (previousTime < 50.1 && LevelID.TimeLineTime >= 50.1) GuiPlayLevel3.FiftyFiveSeconds(null, null);
+                if (previousTime < 55.1 && LevelID.TimeLineTime >= 55.1) GuiPlayLevel3.SixtySeconds(null, null);
+                if (previousTime < 60.1 && LevelID.TimeLineTime >= 60.1) GuiPlayLevel3.SixtyFiveSeconds(null, null);
+                if (previousTime < 65.1 && LevelID.TimeLineTime >= 65.1) GuiPlayLevel3.SeventySeconds(null, null);
+                if (previousTime < 70.1 && LevelID.TimeLineTime >= 70.1) GuiPlayLevel3.SeventyFiveSeconds(null, null);
+                if (previousTime < 75.1 && LevelID.TimeLineTime >= 75.1) GuiPlayLevel3.EightySeconds(null, null);
+                if (previousTime < 80.1 && LevelID.TimeLineTime >= 80.1) GuiPlayLevel3.EightyFiveSeconds(null, null);
+                if (previousTime < 85.1 && LevelID.TimeLineTime >= 85.1) GuiPlayLevel3.NinetySeconds(null, null);
+                if (previousTime < 90.1 && LevelID.TimeLineTime >= 90.1) GuiPlayLevel3.NinetyFiveSeconds(null, null);
+                if (previousTime < 95.1 && LevelID.TimeLineTime >= 95.1) GuiPlayLevel3.OneHundredSeconds(null, null);
+                if (previousTime < 100.1 && LevelID.TimeLineTime >= 100.1) GuiPlayLevel3.OneHundredFiveSeconds(null, null);
+                if (previousTime < 105.1 && LevelID.TimeLineTime >= 105.1) GuiPlayLevel3.OneTenSeconds(null, null);
+                if (previousTime < 110.1 && LevelID.TimeLineTime >= 110.1) GuiPlayLevel3.OneFifteenSeconds(null, null);
+                if (previousTime < 115.1 && LevelID.TimeLineTime >= 115.1) GuiPlayLevel3.OneTwentySeconds(null, null);
+                if (previousTime < 120.1 && LevelID.TimeLineTime >= 120.1) GuiPlayLevel3.OneTwentyFiveSeconds(null, null);
+                if (previousTime < 125.1 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel3.OneThritySeconds(null, null);
+                if (previousTime < 130.1 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel3.OneThrityFiveSeconds(null, null);
+                if (previousTime < 135.1 && LevelID.TimeLineTime >= 135.1) GuiPlayLevel3.OneFourtySeconds(null, null);
+                if (previousTime < 140.1 && LevelID.TimeLineTime >= 140.1) GuiPlayLevel3.OneFourtyFiveSeconds(null, null);
+                if (previousTime < 145.1 && LevelID.TimeLineTime >= 145.1) GuiPlayLevel3.OneFiftySeconds(null, null);
+                if (previousTime < 150.1 && LevelID.TimeLineTime >= 150.1) GuiPlayLevel3.OneFiftyFiveSeconds(null, null);
+                if (previousTime < 155.1 && LevelID.TimeLineTime >= 155.1) GuiPlayLevel3.OneSixtySeconds(null, null);
+                if (previousTime < 160.1 && LevelID.TimeLineTime >= 160.1) GuiPlayLevel3.OneSixtyFiveSeconds(null, null);
             }
             if (LevelID.TimeLineTime >= 0 && LevelID.CoronaIsPaused == false)
             {
-                if (LevelID.TimeLineTime >= 5 && LevelID.TimeLineTime >= 5.1) GuiPlayLevel4.FiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 10 && LevelID.TimeLineTime >= 10.1) GuiPlayLevel4.TenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 15 && LevelID.TimeLineTime >= 15.1) GuiPlayLevel4.FifteenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 20 && LevelID.TimeLineTime >= 20.1) GuiPlayLevel4.TwentySeconds(null, null);
-                if (LevelID.TimeLineTime >= 25 && LevelID.TimeLineTime >= 25.1) GuiPlayLevel4.TwentyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 30 && LevelID.TimeLineTime >= 30.1) GuiPlayLevel4.ThirtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 35 && LevelID.TimeLineTime >= 35.1) GuiPlayLevel4.ThirtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 40 && LevelID.TimeLineTime >= 40.1) GuiPlayLevel4.FourtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 45 && LevelID.TimeLineTime >= 45.1) GuiPlayLevel4.FourtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 50 && LevelID.TimeLineTime >= 50.1) GuiPlayLevel4.FiftySeconds(null, null);
-                if (LevelID.TimeLineTime >= 55 && LevelID.TimeLineTime >= 55.1) GuiPlayLevel4.FiftyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 60 && LevelID.TimeLineTime >= 60.1) GuiPlayLevel4.SixtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 65 && LevelID.TimeLineTime >= 65.1) GuiPlayLevel4.SixtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 70 && LevelID.TimeLineTime >= 70.1) GuiPlayLevel4.SeventySeconds(null, null);
-                if (LevelID.TimeLineTime >= 75 && LevelID.TimeLineTime >= 75.1) GuiPlayLevel4.SeventyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 80 && LevelID.TimeLineTime >= 80.1) GuiPlayLevel4.EightySeconds(null, null);
-                if (LevelID.TimeLineTime >= 85 && LevelID.TimeLineTime >= 85.1) GuiPlayLevel4.EightyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 90 && LevelID.TimeLineTime >= 90.1) GuiPlayLevel4.NinetySeconds(null, null);
-                if (LevelID.TimeLineTime >= 95 && LevelID.TimeLineTime >= 95.1) GuiPlayLevel4.NinetyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 100 && LevelID.TimeLineTime >= 100.1) GuiPlayLevel4.OneHundredSeconds(null, null);
-                if (LevelID.TimeLineTime >= 105 && LevelID.TimeLineTime >= 105.1) GuiPlayLevel4.OneHundredFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 110 && LevelID.TimeLineTime >= 110.1) GuiPlayLevel4.OneTenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 115 && LevelID.TimeLineTime >= 115.1) GuiPlayLevel4.OneFifteenSeconds(null, null);
-                if (LevelID.TimeLineTime >= 120 && LevelID.TimeLineTime >= 120.1) GuiPlayLevel4.OneTwentySeconds(null, null);
-                if (LevelID.TimeLineTime >= 125 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel4.OneTwentyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 130 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel4.OneThritySeconds(null, null);
-                if (LevelID.TimeLineTime >= 135 && LevelID.TimeLineTime >= 135.1) GuiPlayLevel4.OneTwentyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 140 && LevelID.TimeLineTime >= 140.1) GuiPlayLevel4.OneFourtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 145 && LevelID.TimeLineTime >= 145.1) GuiPlayLevel4.OneFourtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 150 && LevelID.TimeLineTime >= 150.1) GuiPlayLevel4.OneFiftySeconds(null, null);
-                if (LevelID.TimeLineTime >= 155 && LevelID.TimeLineTime >= 155.1) GuiPlayLevel4.OneFiftyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 160 && LevelID.TimeLineTime >= 160.1) GuiPlayLevel4.OneSixtySeconds(null, null);
-                if (LevelID.TimeLineTime >= 165 && LevelID.TimeLineTime >= 165.1) GuiPlayLevel4.OneSixtyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 170 && LevelID.TimeLineTime >= 170.1) GuiPlayLevel4.OneSevetySeconds(null, null);
-                if (LevelID.TimeLineTime >= 175 && LevelID.TimeLineTime >= 175.1) GuiPlayLevel4.OneSevetyFiveSeconds(null, null);
-                if (LevelID.TimeLineTime >= 180 && LevelID.TimeLineTime >= 180.1) GuiPlayLevel4.OneEightySeconds(null, null);
-                if (LevelID.TimeLineTime >= 185 && LevelID.TimeLineTime >= 185.1) GuiPlayLevel4.OneSevetyFiveSeconds(null, null);
+                if (previousTime < 5.1 && LevelID.TimeLineTime >= 5.1) GuiPlayLevel4.FiveSeconds(null, null);
+                if (previousTime < 10.1 && LevelID.TimeLineTime >= 10.1) GuiPlayLevel4.TenSeconds(null, null);
+                if (previousTime < 15.1 && LevelID.TimeLineTime >= 15.1) GuiPlayLevel4.FifteenSeconds(null, null);
+                if (previousTime < 20.1 && LevelID.TimeLineTime >= 20.1) GuiPlayLevel4.TwentySeconds(null, null);
+                if (previousTime < 25.1 && LevelID.TimeLineTime >= 25.1) GuiPlayLevel4.TwentyFiveSeconds(null, null);
+                if (previousTime < 30.1 && LevelID.TimeLineTime >= 30.1) GuiPlayLevel4.ThirtySeconds(null, null);
+                if (previousTime < 35.1 && LevelID.TimeLineTime >= 35.1) GuiPlayLevel4.ThirtyFiveSeconds(null, null);
+                if (previousTime < 40.1 && LevelID.TimeLineTime >= 40.1) GuiPlayLevel4.FourtySeconds(null, null);
+                if (previousTime < 45.1 && LevelID.TimeLineTime >= 45.1) GuiPlayLevel4.FourtyFiveSeconds(null, null);
+                if (previousTime < 50.1 && LevelID.TimeLineTime >= 50.1) GuiPlayLevel4.FiftySeconds(null, null);
+                if (previousTime < 55.1 && LevelID.TimeLineTime >= 55.1) GuiPlayLevel4.FiftyFiveSeconds(null, null);
+                if (previousTime < 60.1 && LevelID.TimeLineTime >= 60.1) GuiPlayLevel4.SixtySeconds(null, null);
+                if (previousTime < 65.1 && LevelID.TimeLineTime >= 65.1) GuiPlayLevel4.SixtyFiveSeconds(null, null);
+                if (previousTime < 70.1 && LevelID.TimeLineTime >= 70.1) GuiPlayLevel4.SeventySeconds(null, null);
+                if (previousTime < 75.1 && LevelID.TimeLineTime >= 75.1) GuiPlayLevel4.SeventyFiveSeconds(null, null);
+                if (previousTime < 80.1 && LevelID.TimeLineTime >= 80.1) GuiPlayLevel4.EightySeconds(null, null);
+                if (previousTime < 85.1 && LevelID.TimeLineTime >= 85.1) GuiPlayLevel4.EightyFiveSeconds(null, null);
+                if (previousTime < 90.1 && LevelID.TimeLineTime >= 90.1) GuiPlayLevel4.NinetySeconds(null, null);
+                if (previousTime < 95.1 && LevelID.TimeLineTime >= 95.1) GuiPlayLevel4.NinetyFiveSeconds(null, null);
+                if (previousTime < 100.1 && LevelID.TimeLineTime >= 100.1) GuiPlayLevel4.OneHundredSeconds(null, null);
+                if (previousTime < 105.1 && LevelID.TimeLineTime >= 105.1) GuiPlayLevel4.OneHundredFiveSeconds(null, null);
+                if (previousTime < 110.1 && LevelID.TimeLineTime >= 110.1) GuiPlayLevel4.OneTenSeconds(null, null);
+                if (previousTime < 115.1 && LevelID.TimeLineTime >= 115.1) GuiPlayLevel4.OneFifteenSeconds(null, null);
+                if (previousTime < 120.1 && LevelID.TimeLineTime >= 120.1) GuiPlayLevel4.OneTwentySeconds(null, null);
+                if (previousTime < 125.1 && LevelID.TimeLineTime >= 125.1) GuiPlayLevel4.OneTwentyFiveSeconds(null, null);
+                if (previousTime < 130.1 && LevelID.TimeLineTime >= 130.1) GuiPlayLevel4.OneThritySeconds(null, null);
+                if (previousTime < 135.1 && LevelID.TimeLineTime >= 135.1) GuiPlayLevel4.OneThrityFiveSeconds(null, null);
+                if (previousTime < 140.1 && LevelID.TimeLineTime >= 140.1) GuiPlayLevel4.OneFourtySeconds(null, null);
+                if (previousTime < 145.1 && LevelID.TimeLineTime >= 145.1) GuiPlayLevel4.OneFourtyFiveSeconds(null, null);
+                if (previousTime < 150.1 && LevelID.TimeLineTime >= 150.1) GuiPlayLevel4.OneFiftySeconds(null, null);
+                if (previousTime < 155.1 && LevelID.TimeLineTime >= 155.1) GuiPlayLevel4.OneFiftyFiveSeconds(null, null);
+                if (previousTime < 160.1 && LevelID.TimeLineTime >= 160.1) GuiPlayLevel4.OneSixtySeconds(null, null);
+                if (previousTime < 165.1 && LevelID.TimeLineTime >= 165.1) GuiPlayLevel4.OneSixtyFiveSeconds(null, null);
+                if (previousTime < 170.1 && LevelID.TimeLineTime >= 170.1) GuiPlayLevel4.OneSevetySeconds(null, null);
+                if (previousTime < 175.1 && LevelID.TimeLineTime >= 175.1) GuiPlayLevel4.OneSevetyFiveSeconds(null, null);
+                if (previousTime < 180.1 && LevelID.TimeLineTime >= 180.1) GuiPlayLevel4.OneEightySeconds(null, null);
+                if (previousTime < 185.1 && LevelID.TimeLineTime >= 185.1) GuiPlayLevel4.OneEightyFiveSeconds(null, null);
             }
             // While a StopSound flag stays true, its cue is stopped again on every tick. The
             // _doneHere methods set these flags after stopping the music gently. The Stop call
@@ -922,12 +923,12 @@ namespace StarterGame2D
         #region Time*
 
         /// <summary>
-        /// Milliseconds is only the 0 to 999 millisecond part of the elapsed span, divided here to
-        /// give seconds. For example, a 16 ms tick adds 0.016, while a tick of 1.2 s adds only 0.2.
+        /// The whole elapsed span, divided here to give seconds. For example, a 16 ms tick adds
+        /// 0.016 and a tick of 1.2 s adds 1.2.
         /// </summary>
         public void LocusGameTime()
         {
-            LevelID.TimeLineTime += TorqueEngineComponent.Instance.GameTime.ElapsedRealTime.Milliseconds / 1000f;
+            LevelID.TimeLineTime += (float)TorqueEngineComponent.Instance.GameTime.ElapsedRealTime.TotalMilliseconds / 1000f;
         }
         public void CordonGameTime()
         {

@@ -114,10 +114,17 @@ namespace StarterGame2D.Tests
 
             game.Seconds(5.5);
             Assert.True(TestScene.On("S1") && TestScene.On("S5"));
-            game.Seconds(240);
+            game.Seconds(107 - 5.5);
+            Assert.False(TestScene.On("S7") || TestScene.On("S15"));
+            game.Seconds(240 - (107 - 5.5));
             Assert.False(TestScene.On("S11") || TestScene.On("S12"));
             game.Seconds(25);
             Assert.True(TestScene.On("S9") && TestScene.On("S10"));
+            game.Seconds(25);
+            Assert.True(Visible("GreenWin"));
+            game.Type("pad0 Start");
+            game.Type("pad0 Start");
+            Assert.Equal(1, TorqueEngineComponent.Instance.GameTimeScale);
 
             game.Type("pad0 Start");
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);

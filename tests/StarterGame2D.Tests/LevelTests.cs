@@ -120,8 +120,10 @@ namespace StarterGame2D.Tests
             game.Seconds(5.5);
             Assert.True(TestScene.On("S1") && TestScene.On("S5"));
             Assert.False(Visible("Gwelcome"));
+            game.Seconds(107 - 5.5);
+            Assert.False(TestScene.On("S7") || TestScene.On("S15"));
 
-            game.Seconds(240.5 - 5.5);
+            game.Seconds(240.5 - 107);
             Assert.True(TestScene.On("S11") && TestScene.On("S12"));
             Assert.False(TestScene.On("S9"));
             game.Seconds(5);
@@ -133,6 +135,9 @@ namespace StarterGame2D.Tests
             Assert.All(TestScene.Numbered("S", 21), s => Assert.False(TestScene.On(s)));
             Assert.True(Visible("GreenWin"));
             Assert.Equal(0, TorqueEngineComponent.Instance.GameTimeScale);
+            game.Type("pad0 Start");
+            game.Type("pad0 Start");
+            Assert.Equal(1, TorqueEngineComponent.Instance.GameTimeScale);
 
             Game.Instance.PlayerScore = 40;
             game.Seconds(4.4);
