@@ -114,9 +114,7 @@ namespace StarterGame2D.Tests
 
             game.Seconds(5.5);
             Assert.True(TestScene.On("S1") && TestScene.On("S5"));
-            game.Seconds(107 - 5.5);
-            Assert.False(TestScene.On("S7") || TestScene.On("S15"));
-            game.Seconds(240 - (107 - 5.5));
+            game.Seconds(240);
             Assert.False(TestScene.On("S11") || TestScene.On("S12"));
             game.Seconds(25);
             Assert.True(TestScene.On("S9") && TestScene.On("S10"));

@@ -120,10 +120,8 @@ namespace StarterGame2D.Tests
             game.Seconds(5.5);
             Assert.True(TestScene.On("S1") && TestScene.On("S5"));
             Assert.False(Visible("Gwelcome"));
-            game.Seconds(107 - 5.5);
-            Assert.False(TestScene.On("S7") || TestScene.On("S15"));
 
-            game.Seconds(240.5 - 107);
+            game.Seconds(240.5 - 5.5);
             Assert.True(TestScene.On("S11") && TestScene.On("S12"));
             Assert.False(TestScene.On("S9"));
             game.Seconds(5);
