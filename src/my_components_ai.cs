@@ -51,10 +51,9 @@ namespace StarterGame2D
         public virtual void ProcessTick(Move move, float dt)
         {
 
-            // Velocity is recomputed every tick while enabled, so the object keeps steering as the
-            // target moves.
-            if (_enable)
-                _sceneObject.Physics.Velocity = T2DVectorUtil.VelocityFromTarget(_sceneObject.Position, _target.Position, _speed);
+            if (!_enable) return;
+            // Velocity is recomputed every tick, so the object keeps steering as the target moves.
+            _sceneObject.Physics.Velocity = T2DVectorUtil.VelocityFromTarget(_sceneObject.Position, _target.Position, _speed);
         }
 
         public virtual void InterpolateTick(float k) { }
