@@ -71,11 +71,11 @@ namespace StarterGame2D
             GUIButtonStyle mStyle2 = new GUIButtonStyle();
             
             mStyle2.FontType = "Courier22";
-            mStyle2.TextColor[CustomColor.FirstColor] = new Color(0, 0, 0);
-            mStyle2.TextColor[CustomColor.SecondColor] = Color.Red;
-            mStyle2.TextColor[CustomColor.ThirdColor] = Color.White;
-            mStyle2.TextColor[CustomColor.FourthColor] = Color.DarkRed;
-            mStyle2.Alignment = TextAlignment.Verticalize;
+            mStyle2.TextColor[CustomColor.ColorBase] = new Color(0, 0, 0);
+            mStyle2.TextColor[CustomColor.ColorHL] = Color.Red;
+            mStyle2.TextColor[CustomColor.ColorNA] = Color.White;
+            mStyle2.TextColor[CustomColor.ColorSEL] = Color.DarkRed;
+            mStyle2.Alignment = TextAlignment.JustifyCenter;
             mStyle2.Focusable = true; 
             
 

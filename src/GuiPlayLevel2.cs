@@ -52,11 +52,11 @@ namespace StarterGame2D
             // All the text controls share styleMain, so changing the font, colour or alignment
             // here changes the score, energy and game text together.
             styleMain.FontType = "Courier22";
-            styleMain.TextColor[CustomColor.Normal] = Color.Black;           
+            styleMain.TextColor[CustomColor.ColorBase] = Color.Black;           
             // With SizeToText off, each text control keeps the fixed Size given below no matter
             // how long its text becomes.
             styleMain.SizeToText = false;
-            styleMain.Alignment = TextAlignment.Center;           
+            styleMain.Alignment = TextAlignment.JustifyCenter;           
             styleMain.PreserveAspectRatio = true;
 
             // Set the _playerScore1 

@@ -52,7 +52,7 @@ namespace StarterGame2D
             // text controls share this one instance.
             styleMain = new GUITextStyle();
             styleMain.FontType = "Courier22";
-            styleMain.TextColor[CustomColor.Color0] = Color.Black;
+            styleMain.TextColor[CustomColor.ColorBase] = Color.Black;
             // With SizeToText off, each control keeps the fixed size given below whatever its text
             // length.
             styleMain.SizeToText = false;

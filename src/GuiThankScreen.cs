@@ -34,7 +34,7 @@ namespace StarterGame2D
         {
             // Bindings fire on release (break delegate), so the press that closes the screen is
             // finished before the menu takes input.
-            InputMap.BindCommand(Game.Instance.Player1ControllerIndex, (int)ControllerPad.Button0, null, new InputMap.BreakDelegate(On_Accept));
+            InputMap.BindCommand(Game.Instance.Player1ControllerIndex, (int)XGamePadDevice.GamePadObjects.A, null, new InputMap.BreakDelegate(On_Accept));
 
             int keyboard = InputManager.Instance.FindDevice("keyboard");
 

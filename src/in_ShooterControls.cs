@@ -500,23 +500,23 @@ namespace StarterGame2D
 
             if (gamepad_index >= 0)
             {
-                inputMap.BindMove(gamepad_index, (int)InputEnumGamePad.GP_LTHUMB_X, MoveMapTypes.MOVE_X, 0);
-                inputMap.BindMove(gamepad_index, (int)InputEnumGamePad.GP_LTHUMB_Y, MoveMapTypes.MOVE_Y, 0);
-                inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_A, _fireDown, _fireUp);
+                inputMap.BindMove(gamepad_index, (int)XGamePadDevice.GamePadObjects.LeftThumbX, MoveMapTypes.StickAnalogHorizontal, 0);
+                inputMap.BindMove(gamepad_index, (int)XGamePadDevice.GamePadObjects.LeftThumbY, MoveMapTypes.StickAnalogVertical, 0);
+                inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.A, _fireDown, _fireUp);
                 // Start is bound only for levels whose LevelID loaded flag is true when this
                 // component registers. The matching cue is started further down under the same
                 // flags.
-                if (LevelID.LocusIsLoaded == true) inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_START, PauseLocus, null);
-                if (LevelID.CordonIsLoaded == true) inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_START, CordonPause, null);
-                if (LevelID.GyreIsLoaded == true) inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_START, GyrePause, null);
-                if (LevelID.CoronaIsLoaded == true) inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_START, CoronaPause, null);
+                if (LevelID.LocusIsLoaded == true) inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.Start, PauseLocus, null);
+                if (LevelID.CordonIsLoaded == true) inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.Start, CordonPause, null);
+                if (LevelID.GyreIsLoaded == true) inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.Start, GyrePause, null);
+                if (LevelID.CoronaIsLoaded == true) inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.Start, CoronaPause, null);
                 // Back is bound when the level is loaded or when the pause flag named in the
                 // condition is set. The Back handlers themselves do nothing unless their level is
                 // paused.
-                if (LevelID.LocusIsLoaded || locusPaused == true) inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_BACK, locusPauseBackMethod, null);
-                if (LevelID.CordonIsLoaded || cordonPaused == true) inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_BACK, cordonPauseBackMethod, null);
-                if (LevelID.GyreIsLoaded || locusPaused == true) inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_BACK, gyrePauseBackMethod, null);
-                if (LevelID.CoronaIsLoaded || locusPaused == true) inputMap.BindCommand(gamepad_index, (int)InputEnumGamePad.GP_BACK, coronaPauseBackMethod, null);
+                if (LevelID.LocusIsLoaded || locusPaused == true) inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.Back, locusPauseBackMethod, null);
+                if (LevelID.CordonIsLoaded || cordonPaused == true) inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.Back, cordonPauseBackMethod, null);
+                if (LevelID.GyreIsLoaded || locusPaused == true) inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.Back, gyrePauseBackMethod, null);
+                if (LevelID.CoronaIsLoaded || locusPaused == true) inputMap.BindCommand(gamepad_index, (int)XGamePadDevice.GamePadObjects.Back, coronaPauseBackMethod, null);
 
             }
 
@@ -524,10 +524,10 @@ namespace StarterGame2D
             {
                 // These keys set the same move as the left stick, so ProcessTick reads both from
                 // move.Sticks[0].
-                inputMap.BindMove(kb_index, (int)_kbControlForward, MoveMapTypes.MOVE_UP, 0);
-                inputMap.BindMove(kb_index, (int)_kbControlLeft, MoveMapTypes.MOVE_LEFT, 0);
-                inputMap.BindMove(kb_index, (int)_kbControlBack, MoveMapTypes.MOVE_DOWN, 0);
-                inputMap.BindMove(kb_index, (int)_kbControlRight, MoveMapTypes.MOVE_RIGHT, 0);
+                inputMap.BindMove(kb_index, (int)_kbControlForward, MoveMapTypes.StickDigitalUp, 0);
+                inputMap.BindMove(kb_index, (int)_kbControlLeft, MoveMapTypes.StickDigitalLeft, 0);
+                inputMap.BindMove(kb_index, (int)_kbControlBack, MoveMapTypes.StickDigitalDown, 0);
+                inputMap.BindMove(kb_index, (int)_kbControlRight, MoveMapTypes.StickDigitalRight, 0);
                 inputMap.BindCommand(kb_index, (int)_kbControlFire, _fireDown, _fireUp);
             }
             // The cues are kept in static fields so that the static _doneHere methods can stop

@@ -11,9 +11,9 @@ namespace GarageGames.Torque.GUI
     /// <summary>Marks a control as a full screen.</summary>
     public interface IGUIScreen { }
 
-    public enum CustomColor { ColorBase, Normal, Color0, FirstColor, SecondColor, ThirdColor, FourthColor }
+    public enum CustomColor { ColorBase, ColorHL, ColorNA, ColorSEL }
 
-    public enum TextAlignment { JustifyCenter, Center, Verticalize }
+    public enum TextAlignment { JustifyCenter }
 
     public class CustomColorTable
     {

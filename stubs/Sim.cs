@@ -122,9 +122,7 @@ namespace GarageGames.Torque.Sim
 
     public enum MoveMapTypes
     {
-        StickAnalogHorizontal, StickAnalogVertical, StickDigitalUp, StickDigitalLeft, StickDigitalDown, StickDigitalRight,
-        MOVE_X = StickAnalogHorizontal, MOVE_Y = StickAnalogVertical, MOVE_UP = StickDigitalUp,
-        MOVE_LEFT = StickDigitalLeft, MOVE_DOWN = StickDigitalDown, MOVE_RIGHT = StickDigitalRight
+        StickAnalogHorizontal, StickAnalogVertical, StickDigitalUp, StickDigitalLeft, StickDigitalDown, StickDigitalRight
     }
 
     public class XGamePadDevice
@@ -135,15 +133,6 @@ namespace GarageGames.Torque.Sim
             A = 1024, B = 2048, X = 4096, Y = 8192, LeftThumbX = 16384, LeftThumbY = 32768,
             RightThumbX = 1048576, RightThumbY = 2097152
         }
-    }
-
-    public enum ControllerPad { Button0 = XGamePadDevice.GamePadObjects.A }
-
-    public enum InputEnumGamePad
-    {
-        GP_START = XGamePadDevice.GamePadObjects.Start, GP_BACK = XGamePadDevice.GamePadObjects.Back,
-        GP_A = XGamePadDevice.GamePadObjects.A, GP_LTHUMB_X = XGamePadDevice.GamePadObjects.LeftThumbX,
-        GP_LTHUMB_Y = XGamePadDevice.GamePadObjects.LeftThumbY
     }
 
     /// <summary>Bindings from a device's objects to commands (make on press, break on release) and moves.</summary>
