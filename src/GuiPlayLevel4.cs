@@ -5,7 +5,6 @@ using GarageGames.Torque.T2D;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GarageGames.Torque.Sim;
-using GarageGames.Torque.PostFx;
 namespace StarterGame2D
 {
     /// <summary>

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GarageGames.Torque.Sim;
-using GarageGames.Torque.PostFx;
 namespace StarterGame2D
 {
     /// <summary>

@@ -8,7 +8,6 @@ using GarageGames.Torque.Platform;
 using GarageGames.Torque.T2D;
 using Microsoft.Xna.Framework.Input;
 using GarageGames.Torque.GUI;
-using GarageGames.Torque.Sim.Editor;
 using Microsoft.Xna.Framework.Graphics;
 using GarageGames.Torque.XNA;
 using GarageGames.Torque.Util;

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 
 using GarageGames.Torque.Core;
 using GarageGames.Torque.Sim;
-using GarageGames.Torque.SimObject;
 using GarageGames.Torque.T2D;
 using GarageGames.Torque.XNA;
 using GarageGames.Torque.GUI;

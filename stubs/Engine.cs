@@ -186,6 +186,3 @@ namespace GarageGames.Torque.SceneGraph { internal static class NamespaceHolder 
 namespace GarageGames.Torque.T3D { internal static class NamespaceHolder { } }
 namespace GarageGames.Torque.Serialization { internal static class NamespaceHolder { } }
 namespace GarageGames.Torque.GFX { internal static class NamespaceHolder { } }
-namespace GarageGames.Torque.PostFx { internal static class NamespaceHolder { } }
-namespace GarageGames.Torque.SimObject { internal static class NamespaceHolder { } }
-namespace GarageGames.Torque.Sim.Editor { internal static class NamespaceHolder { } }
