@@ -816,42 +816,41 @@ namespace StarterGame2D
             if (padDevice >= 0)
             {
                 // and bind the axes
-                m_kDualStickControls.BindMove(padDevice, 16384, MoveMapTypes.StickAnalogHorizontal, (int)Sticks.Stick1);
-                // The numbers passed to BindMove and BindCommand are device object codes for the
-                // pad's axes and buttons. Stick1 drives movement and Stick2 drives aiming.
-                m_kDualStickControls.BindMove(padDevice, 32768, MoveMapTypes.StickAnalogVertical, (int)Sticks.Stick1);
-                m_kDualStickControls.BindMove(padDevice, 1048576, MoveMapTypes.StickAnalogHorizontal, (int)Sticks.Stick2);
-                m_kDualStickControls.BindMove(padDevice, 2097152, MoveMapTypes.StickAnalogVertical, (int)Sticks.Stick2);
+                m_kDualStickControls.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.LeftThumbX, MoveMapTypes.StickAnalogHorizontal, (int)Sticks.Stick1);
+                // Stick1 drives movement and Stick2 drives aiming.
+                m_kDualStickControls.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.LeftThumbY, MoveMapTypes.StickAnalogVertical, (int)Sticks.Stick1);
+                m_kDualStickControls.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.RightThumbX, MoveMapTypes.StickAnalogHorizontal, (int)Sticks.Stick2);
+                m_kDualStickControls.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.RightThumbY, MoveMapTypes.StickAnalogVertical, (int)Sticks.Stick2);
                 // and buttons
-                m_kDualStickControls.BindCommand(padDevice, 1024, null, null);
-                m_kDualStickControls.BindCommand(padDevice, 2048, null, null);
-                // Code 32 is bound here to _doneHere. Later BindCommand calls below also use codes
-                // 16 and 32, possibly several times, depending on which LevelID flags are set.
-                m_kDualStickControls.BindCommand(padDevice, 32, _doneHere, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.A, null, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.B, null, null);
+                // Back is bound here to _doneHere. Later BindCommand calls below also bind Start
+                // and Back, possibly several times, depending on which LevelID flags are set.
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, _doneHere, null);
             }
 
             // Pause is bound only for the levels whose LevelID IsLoaded flag is set. If several
-            // flags are set, several bindings are made on the same code.
+            // flags are set, several bindings are made on the same button.
             if (LevelID.LocusIsLoaded)
-                m_kDualStickControls.BindCommand(padDevice, 16, PauseLocus, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, PauseLocus, null);
             if (LevelID.CordonIsLoaded)
-                m_kDualStickControls.BindCommand(padDevice, 16, CordonPause, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, CordonPause, null);
             if (LevelID.GyreIsLoaded)
-                m_kDualStickControls.BindCommand(padDevice, 16, GyrePause, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, GyrePause, null);
             if (LevelID.CoronaIsLoaded)
-                m_kDualStickControls.BindCommand(padDevice, 16, CoronaPause, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, CoronaPause, null);
             
             // These bindings are made once, at registration time, so the local paused flags are
             // still false here. In practice, each binding depends only on the LevelID IsLoaded
             // flag it tests.
             if (LevelID.LocusIsLoaded || locusPaused)
-                m_kDualStickControls.BindCommand(padDevice, 32, locusPauseBackMethod, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, locusPauseBackMethod, null);
             if (LevelID.CordonIsLoaded || cordonPaused)
-                m_kDualStickControls.BindCommand(padDevice, 32, cordonPauseBackMethod, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, cordonPauseBackMethod, null);
             if (LevelID.GyreIsLoaded || locusPaused)
-                m_kDualStickControls.BindCommand(padDevice, 32, gyrePauseBackMethod, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, gyrePauseBackMethod, null);
             if (LevelID.CoronaIsLoaded || locusPaused)
-                m_kDualStickControls.BindCommand(padDevice, 32, coronaPauseBackMethod, null);
+                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, coronaPauseBackMethod, null);
 
             // A level's music starts when the component registers. The cue is kept in a static
             // field so that the static _doneHere methods can stop it.

@@ -257,14 +257,14 @@ namespace StarterGame2D
             if (padIndex >= 0)
             {
                 // GamePad
-                iMap.BindMove(padIndex, 16384,
+                iMap.BindMove(padIndex, (int)XGamePadDevice.GamePadObjects.LeftThumbX,
                               MoveMapTypes.StickAnalogHorizontal, 0);
-                iMap.BindMove(padIndex, 32768,
+                iMap.BindMove(padIndex, (int)XGamePadDevice.GamePadObjects.LeftThumbY,
                               MoveMapTypes.StickAnalogVertical, 0);
 
                 // Press starts firing and release stops it; the tick loop does the timed shooting
                 // in between.
-                iMap.BindCommand(padIndex, 1024, _fireDown, _fireUp);
+                iMap.BindCommand(padIndex, (int)XGamePadDevice.GamePadObjects.A, _fireDown, _fireUp);
             }
 
             if (kbIndex >= 0)
@@ -278,7 +278,7 @@ namespace StarterGame2D
                 iMap.BindCommand(kbIndex, (int)_kbControlFire, _fireDown, _fireUp);
 
                 // Escape resets the score and returns to the menu.
-                iMap.BindCommand(kbIndex, 27, _doneHere, null); // 27 is keyboard id for Escape key
+                iMap.BindCommand(kbIndex, (int)Keys.Escape, _doneHere, null);
             }
 
             // register the map
