@@ -45,7 +45,7 @@ namespace StarterGame2D
             GUIStyle style = new GUIStyle();
             Name = "GuiPlay";
             Style = style;
-            Size = new Vector2((float)1280, (float)720);
+            Size = new Vector2(1280, 720);
             Folder = GUICanvas.Instance;
 
             // This assignment replaces the style created by the field initializer, and all three
@@ -408,7 +408,7 @@ namespace StarterGame2D
 
             // A time scale of 0 freezes game time so the win banner stays on screen with nothing
             // moving behind it. The step at 155 seconds puts it back to 1.
-            Game.Instance.Engine.GameTimeScale = (float)0;
+            Game.Instance.Engine.GameTimeScale = 0;
         }
 
         /// <summary>
@@ -419,7 +419,7 @@ namespace StarterGame2D
          {
 
 
-             Game.Instance.Engine.GameTimeScale = (float)1.0;
+             Game.Instance.Engine.GameTimeScale = 1;
              // The Engine time scale is set back to 1 before the level is ended, because the
              // previous step left it at 0 and anything that runs on scaled game time would stay
              // frozen otherwise.

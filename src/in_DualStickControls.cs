@@ -1183,7 +1183,6 @@ namespace StarterGame2D
             Game.Instance.PlayerScore = 0;
             Game.Instance.HealthLevel = 0;
             Game.Instance.SceneLoader.UnloadLastScene();
-            GUISplashStyle t02dDirector = new GUISplashStyle();
             // The cue is stopped only if it is still playing. LocusStopSound is then set so that
             // ProcessTick keeps stopping the cue on later ticks.
             if (locusIsPlaying.IsPlaying)
