@@ -36,8 +36,8 @@ namespace StarterGame2D
         private static Game _myGame;
 
         public static Game Instance { get { return _myGame; } }
-        private int _p1;
-        public int Player1ControllerIndex { get => _p1; set => _p1 = value; }
+        private int _player1ControllerIndex;
+        public int Player1ControllerIndex { get => _player1ControllerIndex; set => _player1ControllerIndex = value; }
 
         private int _PlayerScore;
         public int PlayerScore { get => _PlayerScore; set => _PlayerScore = value; }

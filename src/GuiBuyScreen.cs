@@ -63,8 +63,8 @@ namespace StarterGame2D
             if (!Guide.IsTrialMode)
             {
                 openingMusic.Stop(AudioStopOptions.Immediate);
-                     GuiThankScreen choosePlayer1 = new GuiThankScreen();
-                    GUICanvas.Instance.SetContentControl(choosePlayer1);
+                     GuiThankScreen thankScreen = new GuiThankScreen();
+                    GUICanvas.Instance.SetContentControl(thankScreen);
             }
             base.OnRender(offset, updateRect);
         }
@@ -73,8 +73,8 @@ namespace StarterGame2D
             // The music is stopped before leaving, since the cue is owned only by this screen.
             openingMusic.Stop(AudioStopOptions.Immediate);
 
-            GuiMainMenu choosePlayer1 = new GuiMainMenu();
-			GUICanvas.Instance.SetContentControl(choosePlayer1);
+            GuiMainMenu mainMenu = new GuiMainMenu();
+			GUICanvas.Instance.SetContentControl(mainMenu);
 
 
 		}

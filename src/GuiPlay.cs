@@ -650,13 +650,11 @@ namespace StarterGame2D
             theSpawner20False();
             theSpawner21False();
 
-            // This local is named tryAgain, but it looks up "GreenWin", the win screen, not
-            // "GreenGameOver". If no object has that name, the screen is not shown, but play is
-            // still paused.
-            T2DSceneObject tryAgain = TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("GreenWin");
-            if (!Object.ReferenceEquals(tryAgain, null))
+            // If no object has that name, the screen is not shown, but play is still paused.
+            T2DSceneObject winner = TorqueObjectDatabase.Instance.FindObject<T2DSceneObject>("GreenWin");
+            if (!Object.ReferenceEquals(winner, null))
             {
-                tryAgain.Visible = true;
+                winner.Visible = true;
             }
             // A time scale of 0 stops game time, which holds play on the win screen. Any callback
             // scheduled on the game-time schedule will not run until the scale is set back above

@@ -59,11 +59,11 @@ namespace StarterGame2D
         {
             base.CopyTo(obj);
 
-            ai_DirectVelocity ddObj = obj as ai_DirectVelocity;
+            ai_DirectVelocity directVelocity = obj as ai_DirectVelocity;
 
-            ddObj.Angle = Angle;
-            ddObj.FireAngle = FireAngle;
-            ddObj.Speed = Speed;
+            directVelocity.Angle = Angle;
+            directVelocity.FireAngle = FireAngle;
+            directVelocity.Speed = Speed;
         }
 
         protected override bool _OnRegister(TorqueObject owner)

@@ -88,11 +88,11 @@ namespace StarterGame2D
         {
             base.CopyTo(obj);
             // The target is expected to be the same type. CollisionEffect copies the reference.
-            gp_DealsDamage tdc = obj as gp_DealsDamage;
+            gp_DealsDamage dealsDamage = obj as gp_DealsDamage;
 
-            tdc.HitPoints = HitPoints;
-            tdc.CollisionEffect = CollisionEffect;
-            tdc.DeleteOnHit = DeleteOnHit;
+            dealsDamage.HitPoints = HitPoints;
+            dealsDamage.CollisionEffect = CollisionEffect;
+            dealsDamage.DeleteOnHit = DeleteOnHit;
         }
 
         protected override bool _OnRegister(TorqueObject owner)

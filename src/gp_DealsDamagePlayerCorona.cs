@@ -91,11 +91,11 @@ namespace StarterGame2D
 
             // The target is expected to be the same type. CollisionEffect copies the reference,
             // not a new object.
-            gp_DealsDamagePlayerCorona tdc = obj as gp_DealsDamagePlayerCorona;
+            gp_DealsDamagePlayerCorona damage = obj as gp_DealsDamagePlayerCorona;
 
-            tdc.PlayerHitPoints = PlayerHitPoints;
-            tdc.CollisionEffect = CollisionEffect;
-            tdc.DeleteOnHit = DeleteOnHit;
+            damage.PlayerHitPoints = PlayerHitPoints;
+            damage.CollisionEffect = CollisionEffect;
+            damage.DeleteOnHit = DeleteOnHit;
         }
 
 

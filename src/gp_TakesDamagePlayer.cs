@@ -96,9 +96,9 @@ namespace StarterGame2D
                 Game.Instance.PlayerScore += _points;
                 if (_destructionEffect != null)
                 {
-                    T2DSceneObject astObject = _destructionEffect.Clone() as T2DSceneObject;
-                    astObject.Position = _sceneObject.Position;
-                    TorqueObjectDatabase.Instance.Register(astObject);
+                    T2DSceneObject destructionInstance = _destructionEffect.Clone() as T2DSceneObject;
+                    destructionInstance.Position = _sceneObject.Position;
+                    TorqueObjectDatabase.Instance.Register(destructionInstance);
                 }
 
                 
@@ -112,12 +112,12 @@ namespace StarterGame2D
             } else {
                 if (_hitEffect != null)
                 {
-                    T2DSceneObject astObject = _hitEffect.Clone() as T2DSceneObject;
-                    astObject.Position = _sceneObject.Position;
-                    TorqueObjectDatabase.Instance.Register(astObject);
+                    T2DSceneObject hitInstance = _hitEffect.Clone() as T2DSceneObject;
+                    hitInstance.Position = _sceneObject.Position;
+                    TorqueObjectDatabase.Instance.Register(hitInstance);
                     // Mounted so the hit effect follows the player. The destruction effect is not
                     // mounted, since the player is already marked for delete there.
-                    astObject.Mount(_sceneObject, null, true);
+                    hitInstance.Mount(_sceneObject, null, true);
                 }
             }
 		}

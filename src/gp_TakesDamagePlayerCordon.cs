@@ -129,11 +129,11 @@ namespace StarterGame2D
 					if (_destructionEffect != null)
 					{
 						//clone the explosion effect object and instantiate it into the scene
-						T2DSceneObject damageE = _destructionEffect.Clone() as T2DSceneObject;
-						damageE.Position = _sceneObject.Position;
+						T2DSceneObject destructionInstance = _destructionEffect.Clone() as T2DSceneObject;
+						destructionInstance.Position = _sceneObject.Position;
 						// The clone must be registered to appear in the scene. It is placed at the
 						// player's position at the moment of death.
-						TorqueObjectDatabase.Instance.Register(damageE);
+						TorqueObjectDatabase.Instance.Register(destructionInstance);
 					}
 
 					// An empty name skips the sound. A null name is not equal to "" and still
@@ -149,11 +149,11 @@ namespace StarterGame2D
 					if (_hitEffect != null)
 					{
 						//clone the explosion effect object and instantiate it into the scene
-						T2DSceneObject damageE = _hitEffect.Clone() as T2DSceneObject;
-						damageE.Position = _sceneObject.Position;
-						TorqueObjectDatabase.Instance.Register(damageE);
+						T2DSceneObject hitInstance = _hitEffect.Clone() as T2DSceneObject;
+						hitInstance.Position = _sceneObject.Position;
+						TorqueObjectDatabase.Instance.Register(hitInstance);
 						//mount the hit effect to the object's position so it moves along with it
-						damageE.Mount(_sceneObject, null, true);
+						hitInstance.Mount(_sceneObject, null, true);
 					}
 				}
 			}

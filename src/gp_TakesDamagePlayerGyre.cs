@@ -110,9 +110,9 @@ namespace StarterGame2D
                     {
                         // The effect is cloned, so the configured template stays untouched and can
                         // be reused.
-                        T2DSceneObject so = _destructionEffect.Clone() as T2DSceneObject;
-                        so.Position = _sceneObject.Position;
-                        TorqueObjectDatabase.Instance.Register(so);
+                        T2DSceneObject destructionInstance = _destructionEffect.Clone() as T2DSceneObject;
+                        destructionInstance.Position = _sceneObject.Position;
+                        TorqueObjectDatabase.Instance.Register(destructionInstance);
                     }
                     // An empty name means no sound; a null name is not equal to "" and would still
                     // reach PlaySound.
@@ -138,11 +138,11 @@ namespace StarterGame2D
                 {
                     if (_hitEffect != null)
                     {
-                        T2DSceneObject so = _hitEffect.Clone() as T2DSceneObject;
-                        so.Position = _sceneObject.Position;
-                        TorqueObjectDatabase.Instance.Register(so);
+                        T2DSceneObject hitInstance = _hitEffect.Clone() as T2DSceneObject;
+                        hitInstance.Position = _sceneObject.Position;
+                        TorqueObjectDatabase.Instance.Register(hitInstance);
                         // Mounted with tracking on, so the hit effect moves with the ship.
-                        so.Mount(_sceneObject, null, true);
+                        hitInstance.Mount(_sceneObject, null, true);
                     }
                 }
             }

@@ -273,8 +273,8 @@ ProcessList.Instance.AddTickCallback(Owner, this);
             // The score is cleared before showing the menu so a new game starts at zero.
             Game.Instance.PlayerScore = 0;
 
-            GuiMainMenu choosePlayer1 = new GuiMainMenu();
-            GUICanvas.Instance.SetContentControl(choosePlayer1);
+            GuiMainMenu mainMenu = new GuiMainMenu();
+            GUICanvas.Instance.SetContentControl(mainMenu);
 
         }
         private void _fireDown()

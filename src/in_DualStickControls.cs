@@ -742,15 +742,15 @@ namespace StarterGame2D
             base.CopyTo(obj);
 
             // Cast the object and set it's properties
-            in_DualStickControls ktd = obj as in_DualStickControls;
-            ktd.PlayerGun = PlayerGun;
-            ktd.Forward = Forward;
-            ktd.Left = Left;
-            ktd.Back = Back;
-            ktd.Right = Right;
-            ktd.Acceleration = Acceleration;
-            ktd.AttachCamera = AttachCamera;
-            ktd.Rumble = Rumble;
+            in_DualStickControls controls = obj as in_DualStickControls;
+            controls.PlayerGun = PlayerGun;
+            controls.Forward = Forward;
+            controls.Left = Left;
+            controls.Back = Back;
+            controls.Right = Right;
+            controls.Acceleration = Acceleration;
+            controls.AttachCamera = AttachCamera;
+            controls.Rumble = Rumble;
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace StarterGame2D
             PlayerManager.Instance.GetPlayer(_player).ControlObject = SceneObject;
 
             // Create an inputmap.
-            InputMap m_kDualStickControls = new InputMap();
+            InputMap inputMap = new InputMap();
 
             // find the inputdevice for the gamepad
             int padDevice = InputManager.Instance.FindDevice("gamepad" + _player);
@@ -816,41 +816,41 @@ namespace StarterGame2D
             if (padDevice >= 0)
             {
                 // and bind the axes
-                m_kDualStickControls.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.LeftThumbX, MoveMapTypes.StickAnalogHorizontal, (int)Sticks.Stick1);
+                inputMap.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.LeftThumbX, MoveMapTypes.StickAnalogHorizontal, (int)Sticks.Stick1);
                 // Stick1 drives movement and Stick2 drives aiming.
-                m_kDualStickControls.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.LeftThumbY, MoveMapTypes.StickAnalogVertical, (int)Sticks.Stick1);
-                m_kDualStickControls.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.RightThumbX, MoveMapTypes.StickAnalogHorizontal, (int)Sticks.Stick2);
-                m_kDualStickControls.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.RightThumbY, MoveMapTypes.StickAnalogVertical, (int)Sticks.Stick2);
+                inputMap.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.LeftThumbY, MoveMapTypes.StickAnalogVertical, (int)Sticks.Stick1);
+                inputMap.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.RightThumbX, MoveMapTypes.StickAnalogHorizontal, (int)Sticks.Stick2);
+                inputMap.BindMove(padDevice, (int)XGamePadDevice.GamePadObjects.RightThumbY, MoveMapTypes.StickAnalogVertical, (int)Sticks.Stick2);
                 // and buttons
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.A, null, null);
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.B, null, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.A, null, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.B, null, null);
                 // Back is bound here to _doneHere. Later BindCommand calls below also bind Start
                 // and Back, possibly several times, depending on which LevelID flags are set.
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, _doneHere, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, _doneHere, null);
             }
 
             // Pause is bound only for the levels whose LevelID IsLoaded flag is set. If several
             // flags are set, several bindings are made on the same button.
             if (LevelID.LocusIsLoaded)
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, PauseLocus, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, PauseLocus, null);
             if (LevelID.CordonIsLoaded)
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, CordonPause, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, CordonPause, null);
             if (LevelID.GyreIsLoaded)
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, GyrePause, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, GyrePause, null);
             if (LevelID.CoronaIsLoaded)
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, CoronaPause, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Start, CoronaPause, null);
             
             // These bindings are made once, at registration time, so the local paused flags are
             // still false here. In practice, each binding depends only on the LevelID IsLoaded
             // flag it tests.
             if (LevelID.LocusIsLoaded || locusPaused)
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, locusPauseBackMethod, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, locusPauseBackMethod, null);
             if (LevelID.CordonIsLoaded || cordonPaused)
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, cordonPauseBackMethod, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, cordonPauseBackMethod, null);
             if (LevelID.GyreIsLoaded || locusPaused)
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, gyrePauseBackMethod, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, gyrePauseBackMethod, null);
             if (LevelID.CoronaIsLoaded || locusPaused)
-                m_kDualStickControls.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, coronaPauseBackMethod, null);
+                inputMap.BindCommand(padDevice, (int)XGamePadDevice.GamePadObjects.Back, coronaPauseBackMethod, null);
 
             // A level's music starts when the component registers. The cue is kept in a static
             // field so that the static _doneHere methods can stop it.
@@ -869,7 +869,7 @@ namespace StarterGame2D
             
 
             // Setup the player to use our new inputmap
-            PlayerManager.Instance.GetPlayer(_player).InputMap = m_kDualStickControls;
+            PlayerManager.Instance.GetPlayer(_player).InputMap = inputMap;
             
             //and register the object for tick calls
             ProcessList.Instance.AddTickCallback(Owner, this);
@@ -902,8 +902,8 @@ namespace StarterGame2D
         {
             Game.Instance.PlayerScore = 0;
            Game.Instance.SceneLoader.UnloadLastScene();           
-           GuiMainMenu kd = new GuiMainMenu();
-           GUICanvas.Instance.SetContentControl(kd);
+           GuiMainMenu mainMenu = new GuiMainMenu();
+           GUICanvas.Instance.SetContentControl(mainMenu);
         }
 
 
@@ -1201,8 +1201,8 @@ namespace StarterGame2D
             // A full collection is forced after the scene is unloaded and before the menu is
             // built.
             GC.Collect();
-            GuiMainMenu kd = new GuiMainMenu();
-            GUICanvas.Instance.SetContentControl(kd);
+            GuiMainMenu mainMenu = new GuiMainMenu();
+            GUICanvas.Instance.SetContentControl(mainMenu);
         }
 
         public static void _doneHereCordon()
@@ -1222,8 +1222,8 @@ namespace StarterGame2D
             LevelID.CordonStopSound = true;
           
             GC.Collect();
-            GuiMainMenu kd = new GuiMainMenu();
-            GUICanvas.Instance.SetContentControl(kd);
+            GuiMainMenu mainMenu = new GuiMainMenu();
+            GUICanvas.Instance.SetContentControl(mainMenu);
         }
         /// <summary>
         /// Unlike the first two exits, this one does not unload the last scene before showing the
@@ -1245,8 +1245,8 @@ namespace StarterGame2D
             LevelID.GyreStopSound = true;
             
             GC.Collect();
-            GuiMainMenu kd = new GuiMainMenu();
-            GUICanvas.Instance.SetContentControl(kd);
+            GuiMainMenu mainMenu = new GuiMainMenu();
+            GUICanvas.Instance.SetContentControl(mainMenu);
         }
 
         /// <summary>
@@ -1269,8 +1269,8 @@ namespace StarterGame2D
             LevelID.TimeLineTimeGyre = 0;
             LevelID.CoronaStopSound = true;
             
-            GuiMainMenu kd = new GuiMainMenu();
-            GUICanvas.Instance.SetContentControl(kd);
+            GuiMainMenu mainMenu = new GuiMainMenu();
+            GUICanvas.Instance.SetContentControl(mainMenu);
         } 
 
 
